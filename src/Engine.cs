@@ -86,7 +86,7 @@ namespace ZoneArtifacts {
             if (Time.time < ctrl.InvulnUntil) return false; // in the grace window left by cheat death
 
             // env covers hits with neither a DoT nor an attacker. Only Res with D 3 reads it.
-            bool dot = di.dotIndex != DotIndex.None;
+            bool dot = di.dotIndex != DotController.DotIndex.None;
             bool env = !dot && !di.attacker; // falling, crush, stage hazards: no one to dodge
             DotKind kind = dot ? Z.Classify(di.dotIndex) : DotKind.Other;
             var owned = ctrl.Items;
@@ -164,7 +164,7 @@ namespace ZoneArtifacts {
         // After concrete damage: retaliation and the emergency barrier.
         internal static void AfterDamage(HealthComponent self, CharacterBody body, ZoneController ctrl, RoR2.DamageInfo di, CharacterBody attacker) {
             // DoT ticks trigger none of these effects.
-            if (di.dotIndex != DotIndex.None) return;
+            if (di.dotIndex != DotController.DotIndex.None) return;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
                 var fx = owned[i].Spec.Fx; int n = owned[i].N;

@@ -99,7 +99,7 @@ namespace ZoneArtifacts
 			}
 			// An unbound config entry counts as radiation on.
 			bool radiationOn = ZoneArtifactsPlugin.RadiationEnabled == null || ZoneArtifactsPlugin.RadiationEnabled.Value;
-			int shards;
+			int shards = 0;
 			// Net has to be written before Engine.Stats and the Chornobyl bonus below read it.
 			// With radiation off it is forced to 0.
 			controller.Net = (radiationOn ? Z.NetRadiation(body, out shards) : 0);
