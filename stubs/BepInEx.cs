@@ -20,14 +20,11 @@ namespace BepInEx
     public class BepInDependency : Attribute
     {
         public enum DependencyFlags { HardDependency = 1, SoftDependency = 2 }
-        public string DependencyGUID;
-        public DependencyFlags Flags;
-        public BepInDependency(string guid, DependencyFlags flags = DependencyFlags.HardDependency) { DependencyGUID = guid; Flags = flags; }
+        public BepInDependency(string guid, DependencyFlags flags = DependencyFlags.HardDependency) { }
     }
 
     public class PluginInfo
     {
-        public BepInPlugin Metadata;
         public string Location;
     }
 
@@ -49,7 +46,7 @@ namespace BepInEx
         protected BaseUnityPlugin()
         {
             BepInPlugin meta = (BepInPlugin)Attribute.GetCustomAttribute(GetType(), typeof(BepInPlugin));
-            Info = new PluginInfo { Metadata = meta, Location = nextLocation ?? GetType().Assembly.Location };
+            Info = new PluginInfo { Location = nextLocation ?? GetType().Assembly.Location };
             Logger = new ManualLogSource(meta.Name);
             Config = new ConfigFile(Path.Combine(Paths.ConfigPath, meta.GUID + ".cfg"));
         }
@@ -130,11 +127,9 @@ namespace BepInEx.Configuration
     {
         private readonly Dictionary<string, string> _file = new Dictionary<string, string>();
         private readonly Dictionary<string, ConfigEntryBase> _entries = new Dictionary<string, ConfigEntryBase>();
-        public string ConfigFilePath;
 
         public ConfigFile(string path)
         {
-            ConfigFilePath = path;
             if (!File.Exists(path)) return;
             string section = "";
             foreach (string raw in File.ReadAllLines(path))

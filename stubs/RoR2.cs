@@ -304,7 +304,7 @@ namespace RoR2
         public float damage, procCoefficient = 1f;
         public GameObject attacker, inflictor;
         public bool crit, rejected;
-        public Vector3 position, force;
+        public Vector3 position;
         public DotController.DotIndex dotIndex = DotController.DotIndex.None;
         public DamageColorIndex damageColorIndex;
         public ProcChainMask procChainMask;
@@ -454,7 +454,7 @@ namespace RoR2.Orbs
 
     public class LightningOrb : Orb
     {
-        public enum LightningType { Ukulele, Tesla }
+        public enum LightningType { Ukulele }
         public float damageValue, procCoefficient = 1f, range;
         public bool isCrit;
         public int bouncesRemaining;

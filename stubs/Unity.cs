@@ -73,7 +73,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
-        public bool activeSelf { get { return _active; } }
         public bool activeInHierarchy { get { return _active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value) { _active = value; }
 
@@ -138,8 +137,6 @@ namespace UnityEngine
         public Transform parent { get; private set; }
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
 
         public Vector3 position
         {
@@ -159,7 +156,6 @@ namespace UnityEngine
     {
         public static float time;
         public static float fixedDeltaTime = 0.02f;
-        public static float deltaTime { get { return fixedDeltaTime; } }
     }
 
     public static class Mathf
