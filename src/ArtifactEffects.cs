@@ -6,7 +6,7 @@ using RoR2;
 using RoR2.Orbs;
 using UnityEngine;
 
-namespace ZoneArtifacts {
+namespace ZoneArtifacts.Legacy {
     // Helpers shared by the item behaviours. Kept deliberately small.
     internal static class ArtifactEffects {
         // Heals through the regular API while SkipHealBonus is raised, so the

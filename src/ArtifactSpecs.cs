@@ -1,7 +1,7 @@
 using RoR2;
 using UnityEngine;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>
     /// All fractions are of a base stat or max health; values ending in _pen are penalties, _res

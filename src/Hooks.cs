@@ -3,7 +3,7 @@ using RoR2;
 using UnityEngine;
 using UnityEngine.Networking;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>
     /// Global combat hooks. Stat math goes through R2API (RecalculateStatsAPI) so stacking and other

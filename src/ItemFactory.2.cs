@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
 
-namespace ZoneArtifacts {
+namespace ZoneArtifacts.Legacy {
     /// <summary>
     /// Builds every item from Specs.All once at load. All state is static, so RegisterAll is
     /// expected to run a single time; a second call would make a new holder and double the tallies.

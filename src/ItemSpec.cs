@@ -3,7 +3,7 @@ using RoR2;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>Data describing one item.</summary>
     internal sealed class ItemSpec

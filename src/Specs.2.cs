@@ -1,6 +1,6 @@
 using RoR2;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>
     /// All artifact definitions.

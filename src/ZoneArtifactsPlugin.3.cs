@@ -2,7 +2,7 @@ using BepInEx;
 using BepInEx.Configuration;
 using System.IO;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>
     /// R2API item, language and stat-recalculation modules must load first; BepInEx refuses to load

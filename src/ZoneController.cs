@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Buffs = RoR2.RoR2Content.Buffs;
 
-namespace ZoneArtifacts
+namespace ZoneArtifacts.Legacy
 {
     /// <summary>
     /// Per body: timed abilities and the active effects of stateful artifacts.

@@ -12,7 +12,7 @@ namespace R2API
             public float healthMultAdd, baseRegenAdd, baseCurseAdd;
             public float moveSpeedMultAdd, moveSpeedReductionMultAdd;
             public float attackSpeedMultAdd, attackSpeedReductionMultAdd;
-            public float damageMultAdd, critAdd, armorAdd, jumpPowerMultAdd, luckAdd;
+            public float damageMultAdd, critAdd, armorAdd, jumpPowerMultAdd, luckAdd, cooldownMultAdd;
             public int jumpCountAdd;
         }
 
