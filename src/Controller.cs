@@ -258,9 +258,9 @@ namespace ZoneArtifacts
             if (!def) return;
             bool active = ZoneArtifactsPlugin.RadiationEnabled == null || ZoneArtifactsPlugin.RadiationEnabled.Value;
             float strength = ZoneArtifactsPlugin.RadiationStrength != null ? ZoneArtifactsPlugin.RadiationStrength.Value : 1f;
-            float target = active ? Mathf.Min(Cfg.RadCap, Net * Cfg.RadPer * strength) : 0f;
-            if (Dose < target) Dose = Mathf.Min(target, Dose + Cfg.RadRise * Net * dt);
-            else if (Dose > target) Dose = Mathf.Max(target, Dose - Cfg.RadFall * dt);
+            float target = active ? Mathf.Min(Tuning.RadCap, Net * Tuning.RadPer * strength) : 0f;
+            if (Dose < target) Dose = Mathf.Min(target, Dose + Tuning.RadRise * Net * dt);
+            else if (Dose > target) Dose = Mathf.Max(target, Dose - Tuning.RadFall * dt);
             // Rounds half up, so 2.5 gives 3 items.
             int want = Mathf.FloorToInt(Dose + 0.5f);
             int have = Z.N(_body, ZId.RadiationSickness);
@@ -282,13 +282,13 @@ namespace ZoneArtifacts
             // at least 1 s before the 2 s zap.
             if (!_body.isSprinting) { _tThunder = Mathf.Min(_tThunder, 1f); return; }
             _tThunder += dt;
-            if (_tThunder < Cfg.thunderberry_interval) return;
-            CharacterBody t = Z.Nearest(_body, Cfg.thunderberry_range);
+            if (_tThunder < Tuning.thunderberry_interval) return;
+            CharacterBody t = Z.Nearest(_body, Tuning.thunderberry_range);
             if (!t) return;
             // With no target the charge is kept, so a zap fires as soon as an enemy comes in
             // range.
             _tThunder = 0f;
-            Z.Zap(_body, t, Cfg.thunderberry_dmg, (int)Cfg.thunderberry_bounces, 20f);
+            Z.Zap(_body, t, Tuning.thunderberry_dmg, (int)Tuning.thunderberry_bounces, 20f);
         }
 
         private void TickBubble(HealthComponent hc)
@@ -297,9 +297,9 @@ namespace ZoneArtifacts
             if (n <= 0 || _bubbleCd > 0f) return;
             // Triggers at half combined health or below. Each stack adds 12% of full combined
             // health as barrier, so 3 stacks give 36%, then a 15 s cooldown applies.
-            if (hc.combinedHealthFraction > Cfg.bubble_thresh) return;
-            hc.AddBarrier(hc.fullCombinedHealth * Cfg.bubble_barrier * n);
-            _bubbleCd = Cfg.bubble_cd;
+            if (hc.combinedHealthFraction > Tuning.bubble_thresh) return;
+            hc.AddBarrier(hc.fullCombinedHealth * Tuning.bubble_barrier * n);
+            _bubbleCd = Tuning.bubble_cd;
         }
 
         private void TickHeart(HealthComponent hc, float dt)
@@ -307,17 +307,17 @@ namespace ZoneArtifacts
             int n = Z.N(_body, ZId.Heart);
             if (n <= 0) return;
             _tHeart += dt;
-            if (_tHeart < Cfg.heart_interval) return;
+            if (_tHeart < Tuning.heart_interval) return;
             _tHeart = 0f;
             // 2.5% of full health per stack every 6 s.
-            Z.SelfHeal(hc, hc.fullHealth * Cfg.heart_pulse * n);
+            Z.SelfHeal(hc, hc.fullHealth * Tuning.heart_pulse * n);
         }
 
         private void TickBlackHole(float dt)
         {
             int n = Z.N(_body, ZId.BlackHole);
             if (n <= 0) return;
-            float interval = Mathf.Max(Cfg.black_hole_interval_min, Cfg.black_hole_interval - Cfg.black_hole_interval_stack * (n - 1));
+            float interval = Mathf.Max(Tuning.black_hole_interval_min, Tuning.black_hole_interval - Tuning.black_hole_interval_stack * (n - 1));
             _tBlack += dt;
             if (_tBlack < interval) return;
             _tBlack = 0f;
@@ -329,9 +329,9 @@ namespace ZoneArtifacts
                 Vector3 d = c - b.corePosition;
                 float dist = d.magnitude;
                 // Enemies within 1.5 are skipped, which also keeps the division by dist safe.
-                if (dist > Cfg.black_hole_radius || dist < 1.5f) continue;
-                Z.Pull(b, d / dist, Cfg.black_hole_pull);
-                b.AddTimedBuff(RoR2Content.Buffs.Slow60, Cfg.black_hole_slow);
+                if (dist > Tuning.black_hole_radius || dist < 1.5f) continue;
+                Z.Pull(b, d / dist, Tuning.black_hole_pull);
+                b.AddTimedBuff(RoR2Content.Buffs.Slow60, Tuning.black_hole_slow);
             }
         }
     }

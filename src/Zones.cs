@@ -11,7 +11,7 @@ namespace ZoneArtifacts
     /// Tuning constants. Fractions such as 0.08 mean 8%, durations and intervals are in seconds,
     /// and bounce counts are floats that are cast to int where they are used.
     /// </summary>
-    internal static class Cfg
+    internal static class Tuning
     {
         /// <summary>
         /// Dose target per point of net radiation. Net 4 at strength 1 gives a target of 10, and
