@@ -136,7 +136,7 @@ namespace ZoneArtifacts
             {
                 ItemSpec sp = all[i];
                 if (sp.Fx.Length == 0) continue;
-                int n = Z.N(_body, sp.Id);
+                int n = ArtifactEffects.CountStacks(_body, sp.Id);
                 if (n <= 0) continue;
                 _scratch.Add(new Owned { Index = i, Spec = sp, N = n });
                 for (int k = 0; k < sp.Fx.Length; k++)
@@ -147,7 +147,7 @@ namespace ZoneArtifacts
                 }
             }
             // Owning Sun always makes the calm bit count toward stats.
-            if (Z.N(_body, ZId.Sun) > 0) mask |= 2; // calm
+            if (ArtifactEffects.CountStacks(_body, ZId.Sun) > 0) mask |= 2; // calm
             Items = _scratch.ToArray();
             StatMask = mask;
         }
@@ -254,7 +254,7 @@ namespace ZoneArtifacts
         /// </summary>
         private void TickDose(float dt)
         {
-            ItemDef def = Z.Defs[(int)ZId.RadiationSickness];
+            ItemDef def = ArtifactEffects.Defs[(int)ZId.RadiationSickness];
             if (!def) return;
             bool active = ZoneArtifactsPlugin.RadiationEnabled == null || ZoneArtifactsPlugin.RadiationEnabled.Value;
             float strength = ZoneArtifactsPlugin.RadiationStrength != null ? ZoneArtifactsPlugin.RadiationStrength.Value : 1f;
@@ -263,37 +263,37 @@ namespace ZoneArtifacts
             else if (Dose > target) Dose = Mathf.Max(target, Dose - Tuning.RadFall * dt);
             // Rounds half up, so 2.5 gives 3 items.
             int want = Mathf.FloorToInt(Dose + 0.5f);
-            int have = Z.N(_body, ZId.RadiationSickness);
-            if (want != have) Z.ChangeCount(_body.inventory, def, want - have);
+            int have = ArtifactEffects.CountStacks(_body, ZId.RadiationSickness);
+            if (want != have) ArtifactEffects.ChangeCount(_body.inventory, def, want - have);
         }
 
         private void OnFirstTick(HealthComponent hc)
         {
             // The dose restarts at 0.6 per carried sickness item: with 10 items it resumes at 6,
             // so the next tick removes 4 unless the target is higher.
-            Dose = Z.N(_body, ZId.RadiationSickness) * 0.6f;
+            Dose = ArtifactEffects.CountStacks(_body, ZId.RadiationSickness) * 0.6f;
             Engine.OnStage(this, _body, hc);
         }
 
         private void TickThunderberry(float dt)
         {
-            if (Z.N(_body, ZId.Thunderberry) <= 0) return;
+            if (ArtifactEffects.CountStacks(_body, ZId.Thunderberry) <= 0) return;
             // While not sprinting, the charge is held at no more than 1 s, so a new sprint needs
             // at least 1 s before the 2 s zap.
             if (!_body.isSprinting) { _tThunder = Mathf.Min(_tThunder, 1f); return; }
             _tThunder += dt;
             if (_tThunder < Tuning.thunderberry_interval) return;
-            CharacterBody t = Z.Nearest(_body, Tuning.thunderberry_range);
+            CharacterBody t = ArtifactEffects.Nearest(_body, Tuning.thunderberry_range);
             if (!t) return;
             // With no target the charge is kept, so a zap fires as soon as an enemy comes in
             // range.
             _tThunder = 0f;
-            Z.Zap(_body, t, Tuning.thunderberry_dmg, (int)Tuning.thunderberry_bounces, 20f);
+            ArtifactEffects.Zap(_body, t, Tuning.thunderberry_dmg, (int)Tuning.thunderberry_bounces, 20f);
         }
 
         private void TickBubble(HealthComponent hc)
         {
-            int n = Z.N(_body, ZId.Bubble);
+            int n = ArtifactEffects.CountStacks(_body, ZId.Bubble);
             if (n <= 0 || _bubbleCd > 0f) return;
             // Triggers at half combined health or below. Each stack adds 12% of full combined
             // health as barrier, so 3 stacks give 36%, then a 15 s cooldown applies.
@@ -304,25 +304,25 @@ namespace ZoneArtifacts
 
         private void TickHeart(HealthComponent hc, float dt)
         {
-            int n = Z.N(_body, ZId.Heart);
+            int n = ArtifactEffects.CountStacks(_body, ZId.Heart);
             if (n <= 0) return;
             _tHeart += dt;
             if (_tHeart < Tuning.heart_interval) return;
             _tHeart = 0f;
             // 2.5% of full health per stack every 6 s.
-            Z.SelfHeal(hc, hc.fullHealth * Tuning.heart_pulse * n);
+            ArtifactEffects.SelfHeal(hc, hc.fullHealth * Tuning.heart_pulse * n);
         }
 
         private void TickBlackHole(float dt)
         {
-            int n = Z.N(_body, ZId.BlackHole);
+            int n = ArtifactEffects.CountStacks(_body, ZId.BlackHole);
             if (n <= 0) return;
             float interval = Mathf.Max(Tuning.black_hole_interval_min, Tuning.black_hole_interval - Tuning.black_hole_interval_stack * (n - 1));
             _tBlack += dt;
             if (_tBlack < interval) return;
             _tBlack = 0f;
             Vector3 c = _body.corePosition;
-            var list = Z.Enemies(_body);
+            var list = ArtifactEffects.Enemies(_body);
             for (int i = 0; i < list.Count; i++)
             {
                 CharacterBody b = list[i];
@@ -330,7 +330,7 @@ namespace ZoneArtifacts
                 float dist = d.magnitude;
                 // Enemies within 1.5 are skipped, which also keeps the division by dist safe.
                 if (dist > Tuning.black_hole_radius || dist < 1.5f) continue;
-                Z.Pull(b, d / dist, Tuning.black_hole_pull);
+                ArtifactEffects.Pull(b, d / dist, Tuning.black_hole_pull);
                 b.AddTimedBuff(RoR2Content.Buffs.Slow60, Tuning.black_hole_slow);
             }
         }

@@ -35,7 +35,7 @@ namespace ZoneArtifacts {
             var specs = Specs.All;
             for (int i = 0; i < specs.Length; i++) {
                 var spec = specs[i];
-                var def = Z.Defs[(int)spec.Id];
+                var def = ArtifactEffects.Defs[(int)spec.Id];
                 // Items whose def is missing are left out of the count and are never removed.
                 if (!def || spec.Tier == ItemTier.NoTier) continue;
                 int tier = (int)ItemFactory.TierOf(spec);

@@ -88,7 +88,7 @@ namespace ZoneArtifacts {
             // env covers hits with neither a DoT nor an attacker. Only Res with D 3 reads it.
             bool dot = di.dotIndex != DotController.DotIndex.None;
             bool env = !dot && !di.attacker; // falling, crush, stage hazards: no one to dodge
-            DotKind kind = dot ? Z.Classify(di.dotIndex) : DotKind.Other;
+            DotKind kind = dot ? ArtifactEffects.Classify(di.dotIndex) : DotKind.Other;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
                 var fx = owned[i].Spec.Fx; int n = owned[i].N;
@@ -99,7 +99,7 @@ namespace ZoneArtifacts {
                         case EK.Dr:
                             // Each reduction multiplies mult, so reductions from different effects
                             // compound rather than add.
-                            if (ctrl.On(e.W)) mult *= 1f - Z.Red(n, e.A);
+                            if (ctrl.On(e.W)) mult *= 1f - ArtifactEffects.Red(n, e.A);
                             break;
                         // Resistance: D 0 fire, 1 bleed, 2 chem item debuffs, 3 environment.
                         case EK.Res: {
@@ -109,7 +109,7 @@ namespace ZoneArtifacts {
                                 // At A 0.999 or more the hit is cancelled whatever the stack
                                 // count.
                                 if (e.A >= 0.999f) return false; // full immunity
-                                mult *= 1f - Z.Red(n, e.A);
+                                mult *= 1f - ArtifactEffects.Red(n, e.A);
                             }
                             break;
                         }
@@ -117,14 +117,14 @@ namespace ZoneArtifacts {
                         case EK.DrBig:
                             // The threshold compares the raw damage, not the damage after the
                             // reductions above.
-                            if (ctrl.On(e.W) && di.damage >= self.fullHealth * e.B) mult *= 1f - Z.Red(n, e.A);
+                            if (ctrl.On(e.W) && di.damage >= self.fullHealth * e.B) mult *= 1f - ArtifactEffects.Red(n, e.A);
                             break;
                         // Chance to dodge the whole hit, CD between uses.
                         case EK.Dodge: {
                             int slot = owned[i].Index * Slots + j;
                             // Dodge needs a direct hit with an attacker and a ready cooldown. A
                             // dodge ends the method, so no later effect or cheat death is checked.
-                            if (!dot && di.attacker && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && Z.Roll(Z.Red(n, e.A), body)) {
+                            if (!dot && di.attacker && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(ArtifactEffects.Red(n, e.A), body)) {
                                 ctrl.Cd[slot] = e.B;
                                 return false;
                             }
@@ -153,7 +153,7 @@ namespace ZoneArtifacts {
                         // Immune buff covers the same C seconds.
                         ctrl.InvulnUntil = Time.time + e.C;
                         body.AddTimedBuff(RoR2.RoR2Content.Buffs.Immune, e.C);
-                        Z.SelfHeal(self, self.fullHealth * e.B);
+                        ArtifactEffects.SelfHeal(self, self.fullHealth * e.B);
                         return false;
                     }
                 }
@@ -175,14 +175,14 @@ namespace ZoneArtifacts {
                         case EK.RetZap:
                             // The chance grows linearly with stacks. Cooldown D starts only when
                             // the zap fires.
-                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && Z.Roll(e.A * n, body)) {
-                                Z.Zap(body, attacker, e.B, (int)e.C, 20f);
+                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n, body)) {
+                                ArtifactEffects.Zap(body, attacker, e.B, (int)e.C, 20f);
                                 ctrl.Cd[slot] = e.D;
                             }
                             break;
                         case EK.RetDebuff:
-                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && Z.Roll(e.A * n, body)) {
-                                Z.Debuff(body, attacker, (int)e.C, e.B);
+                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n, body)) {
+                                ArtifactEffects.Debuff(body, attacker, (int)e.C, e.B);
                                 ctrl.Cd[slot] = e.D;
                             }
                             break;
@@ -211,26 +211,26 @@ namespace ZoneArtifacts {
                         // On-hit chances scale with stacks and the proc coefficient, and have no
                         // cooldown.
                         case EK.HitZap:
-                            if (ctrl.On(e.W) && Z.Roll(e.A * n * proc, atk)) Z.Zap(atk, vic, e.B, (int)e.C, 18f);
+                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Zap(atk, vic, e.B, (int)e.C, 18f);
                             break;
                         case EK.HitDebuff:
-                            if (ctrl.On(e.W) && Z.Roll(e.A * n * proc, atk)) Z.Debuff(atk, vic, (int)e.C, e.B);
+                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Debuff(atk, vic, (int)e.C, e.B);
                             break;
                         case EK.HitBlast:
-                            if (ctrl.On(e.W) && Z.Roll(e.A * n * proc, atk)) Z.Blast(atk, vic.corePosition, e.C, atk.damage * e.B);
+                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B);
                             break;
                         case EK.Lifesteal:
                             // Lifesteal is not rolled and ignores the proc coefficient. It heals a
                             // share of the damage dealt.
-                            if (ctrl.On(e.W) && hc && hc.alive) Z.SelfHeal(hc, damageDealt * e.A * n);
+                            if (ctrl.On(e.W) && hc && hc.alive) ArtifactEffects.SelfHeal(hc, damageDealt * e.A * n);
                             break;
                         case EK.HitBarrier:
                             // Stacks raise only the chance. The barrier is B of full health either
                             // way.
-                            if (ctrl.On(e.W) && hc && hc.alive && Z.Roll(e.A * n * proc, atk)) hc.AddBarrier(hc.fullHealth * e.B);
+                            if (ctrl.On(e.W) && hc && hc.alive && ArtifactEffects.Roll(e.A * n * proc, atk)) hc.AddBarrier(hc.fullHealth * e.B);
                             break;
                         case EK.HitGold:
-                            if (ctrl.On(e.W) && Z.Roll(e.A * n * proc, atk)) Z.Gold(atk, e.B);
+                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Gold(atk, e.B);
                             break;
                     }
                 }
@@ -252,12 +252,12 @@ namespace ZoneArtifacts {
                     if (!ctrl.On(e.W)) continue;
                     int slot = owned[i].Index * Slots + j;
                     switch (e.K) {
-                        case EK.KillHeal: Z.SelfHeal(hc, hc.fullHealth * e.A * n); break;
+                        case EK.KillHeal: ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.A * n); break;
                         case EK.KillBarrier: hc.AddBarrier(hc.fullHealth * e.A * n); break;
                         // One stack per kill up to the cap, timer refreshed, stats marked dirty.
                         case EK.KillBuff: ctrl.Stacks[slot] = Mathf.Min((int)e.C, ctrl.Stacks[slot] + 1); ctrl.StackT[slot] = e.B; atk.MarkAllStatsDirty(); break;
-                        case EK.KillGold: Z.Gold(atk, e.A * n); break;
-                        case EK.KillBlast: if (!Z.InBlast && vic && Z.Roll(e.A * n, atk)) Z.Blast(atk, vic.corePosition, e.C, atk.damage * e.B); break;
+                        case EK.KillGold: ArtifactEffects.Gold(atk, e.A * n); break;
+                        case EK.KillBlast: if (!ArtifactEffects.InBlast && vic && ArtifactEffects.Roll(e.A * n, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B); break;
                     }
                 }
             }
@@ -276,7 +276,7 @@ namespace ZoneArtifacts {
                     // Negative entries multiply, so curses compound. Two stacks of A 0.1 give a
                     // factor of 1.2 before curses.
                     if (e.A >= 0) { if (!own) bonus += e.A * n; }
-                    else m *= 1f - Z.Red(n, -e.A);
+                    else m *= 1f - ArtifactEffects.Red(n, -e.A);
                 }
             }
             return (1f + bonus) * m;
@@ -327,39 +327,39 @@ namespace ZoneArtifacts {
                     if (!ctrl.On(e.W)) continue;
                     switch (e.K) {
                         case EK.PulseHeal:
-                            if (Elapsed(ctrl, slot, e.A, dt)) Z.SelfHeal(hc, hc.fullHealth * e.B * n);
+                            if (Elapsed(ctrl, slot, e.A, dt)) ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.B * n);
                             break;
                         case EK.PulseBarrier:
                             if (Elapsed(ctrl, slot, e.A, dt)) hc.AddBarrier(hc.fullHealth * e.B * n);
                             break;
                         case EK.PulseBlast:
-                            if (Elapsed(ctrl, slot, e.A, dt)) Z.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
+                            if (Elapsed(ctrl, slot, e.A, dt)) ArtifactEffects.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
                             break;
                         case EK.PulseDebuff:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
                                 var p = body.corePosition; float r = e.B;
-                                foreach (var t in Z.Enemies(body))
-                                    if ((t.corePosition - p).sqrMagnitude <= r * r) Z.Debuff(body, t, (int)e.D, e.C);
+                                foreach (var t in ArtifactEffects.Enemies(body))
+                                    if ((t.corePosition - p).sqrMagnitude <= r * r) ArtifactEffects.Debuff(body, t, (int)e.D, e.C);
                             }
                             break;
                         // Pulls enemies within range B towards the body (C >= 0) or pushes them away (C < 0).
                         case EK.PulsePull:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
                                 var p = body.corePosition; float r = Mathf.Abs(e.C);
-                                foreach (var t in Z.Enemies(body)) {
+                                foreach (var t in ArtifactEffects.Enemies(body)) {
                                     var d = p - t.corePosition; float dist = d.magnitude;
                                     // Targets beyond B are skipped, and so are those within 1.5
                                     // units, which keeps dir away from a near-zero distance.
                                     if (dist > e.B || dist < 1.5f) continue;
                                     Vector3 dir = d / dist;
-                                    Z.Pull(t, e.C >= 0 ? dir : -dir, r);
+                                    ArtifactEffects.Pull(t, e.C >= 0 ? dir : -dir, r);
                                 }
                             }
                             break;
                         case EK.PulseZap:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
-                                var t = Z.Nearest(body, e.D);
-                                if (t) Z.Zap(body, t, e.B * n, (int)e.C, 20f);
+                                var t = ArtifactEffects.Nearest(body, e.D);
+                                if (t) ArtifactEffects.Zap(body, t, e.B * n, (int)e.C, 20f);
                                 else ctrl.Tm[slot] = e.A; // retry next frame while there is no one around
                             }
                             break;
@@ -368,13 +368,13 @@ namespace ZoneArtifacts {
                             // interval. The heal and barrier parts apply only when positive.
                             if (ctrl.Cd[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
                                 if (e.C > 0) hc.AddBarrier(hc.fullHealth * e.C * n);
-                                if (e.D > 0) Z.SelfHeal(hc, hc.fullHealth * e.D * n);
+                                if (e.D > 0) ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.D * n);
                                 ctrl.Cd[slot] = e.B;
                             }
                             break;
                         case EK.LowBlast:
                             if (ctrl.Cd[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
-                                Z.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
+                                ArtifactEffects.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
                                 ctrl.Cd[slot] = e.D;
                             }
                             break;
@@ -453,7 +453,7 @@ namespace ZoneArtifacts {
                     if (ctrl.Cd[slot] > 0) continue;
                     // The blast goes off at the feet with radius B. Damage is A of body damage per
                     // copy, and the cooldown is C.
-                    Z.Blast(body, body.footPosition, e.B, body.damage * e.A * owned[i].N);
+                    ArtifactEffects.Blast(body, body.footPosition, e.B, body.damage * e.A * owned[i].N);
                     ctrl.Cd[slot] = e.C;
                 }
             }

@@ -31,32 +31,32 @@ namespace ZoneArtifacts
 			float levelScale = 1f + 0.2f * Mathf.Max(0f, (float)body.level - 1f);
 			float healthPenalty = 0f;
 			int count;
-			if ((count = Z.N(body, ZId.Battery)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Battery)) > 0)
 			{
 				args.moveSpeedMultAdd += 0.08f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Crystal)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Crystal)) > 0)
 			{
 				args.armorAdd += 6f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Cavity)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Cavity)) > 0)
 			{
 				args.healthMultAdd += 0.08f * (float)count;
 				args.baseRegenAdd += 0.5f * (float)count * levelScale;
 			}
-			if ((count = Z.N(body, ZId.Frost)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Frost)) > 0)
 			{
 				args.armorAdd += 5f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Static)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Static)) > 0)
 			{
 				args.armorAdd += 10f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Heart)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Heart)) > 0)
 			{
 				args.baseRegenAdd += 0.8f * (float)count * levelScale;
 			}
-			if ((count = Z.N(body, ZId.Sun)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Sun)) > 0)
 			{
 				args.healthMultAdd += 0.1f * (float)count;
 				args.baseRegenAdd += 1f * (float)count * levelScale;
@@ -65,46 +65,46 @@ namespace ZoneArtifacts
 					args.baseRegenAdd += 2f * (float)count * levelScale;
 				}
 			}
-			if ((count = Z.N(body, ZId.Thunderberry)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Thunderberry)) > 0)
 			{
 				args.moveSpeedMultAdd += 0.25f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Compass)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Compass)) > 0)
 			{
 				args.armorAdd += 30f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Hypercube)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Hypercube)) > 0)
 			{
 				args.healthMultAdd += 0.15f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Bubblegum)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Bubblegum)) > 0)
 			{
 				args.armorAdd += 45f * (float)count;
 				args.moveSpeedReductionMultAdd += 0.12f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.Firebird)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.Firebird)) > 0)
 			{
 				args.baseRegenAdd += 1.4f * (float)count * levelScale;
 			}
-			if ((count = Z.N(body, ZId.BlackHole)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.BlackHole)) > 0)
 			{
 				args.armorAdd += 25f * (float)count;
 				args.attackSpeedMultAdd += 0.1f * (float)count;
 			}
-			if ((count = Z.N(body, ZId.EyeOfStorm)) > 0)
+			if ((count = ArtifactEffects.CountStacks(body, ZId.EyeOfStorm)) > 0)
 			{
 				args.moveSpeedMultAdd += 0.2f * (float)count;
 				args.jumpPowerMultAdd += 0.1f * (float)count;
-				healthPenalty += Z.Red(count, 0.15f);
+				healthPenalty += ArtifactEffects.Red(count, 0.15f);
 			}
 			// An unbound config entry counts as radiation on.
 			bool radiationOn = ZoneArtifactsPlugin.RadiationEnabled == null || ZoneArtifactsPlugin.RadiationEnabled.Value;
 			int shards = 0;
 			// Net has to be written before Engine.Stats and the Chornobyl bonus below read it.
 			// With radiation off it is forced to 0.
-			controller.Net = (radiationOn ? Z.NetRadiation(body, out shards) : 0);
+			controller.Net = (radiationOn ? ArtifactEffects.NetRadiation(body, out shards) : 0);
 			Engine.Stats(body, controller, args, levelScale, ref healthPenalty);
-			int sickness = Z.N(body, ZId.RadiationSickness);
+			int sickness = ArtifactEffects.CountStacks(body, ZId.RadiationSickness);
 			if (sickness > 0)
 			{
 				float curse = Mathf.Min(0.9f, (float)sickness * 0.01f);
@@ -115,12 +115,12 @@ namespace ZoneArtifacts
 			}
 			if (radiationOn)
 			{
-				if (shards > 0 && Z.N(body, ZId.LiquidRock) > 0)
+				if (shards > 0 && ArtifactEffects.CountStacks(body, ZId.LiquidRock) > 0)
 				{
 					// Only the first 6 shards count.
 					args.baseRegenAdd += 0.4f * Mathf.Min((float)shards, 6f) * levelScale;
 				}
-				if (Z.N(body, ZId.HeartOfChornobyl) > 0 && controller.Net > 0)
+				if (ArtifactEffects.CountStacks(body, ZId.HeartOfChornobyl) > 0 && controller.Net > 0)
 				{
 					// 3% per net point, reaching the 1.5 cap at 50.
 					args.damageMultAdd += Mathf.Min(1.5f, 0.03f * (float)controller.Net);
@@ -144,31 +144,31 @@ namespace ZoneArtifacts
 			float mult = 1f;
 			if (di.dotIndex != DotController.DotIndex.None)
 			{
-				switch (Z.Classify(di.dotIndex))
+				switch (ArtifactEffects.Classify(di.dotIndex))
 				{
 				case DotKind.Burn:
-					if (Z.N(body, ZId.Hypercube) > 0 || Z.N(body, ZId.EyeOfStorm) > 0)
+					if (ArtifactEffects.CountStacks(body, ZId.Hypercube) > 0 || ArtifactEffects.CountStacks(body, ZId.EyeOfStorm) > 0)
 					{
 						mult = 0f;
 					}
 					else
 					{
-						mult *= 1f - Z.Red(Z.N(body, ZId.Crystal), 0.25f);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Crystal), 0.25f);
 					}
 					break;
 				case DotKind.Bleed:
-					if (Z.N(body, ZId.Hypercube) > 0)
+					if (ArtifactEffects.CountStacks(body, ZId.Hypercube) > 0)
 					{
 						mult = 0f;
 					}
 					else
 					{
-						mult *= 1f - Z.Red(Z.N(body, ZId.Cavity), 0.3f);
-						mult *= 1f - Z.Red(Z.N(body, ZId.Bubblegum), 0.45f);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Cavity), 0.3f);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Bubblegum), 0.45f);
 					}
 					break;
 				case DotKind.Chem:
-					if (Z.N(body, ZId.LiquidRock) > 0 || Z.N(body, ZId.EyeOfStorm) > 0)
+					if (ArtifactEffects.CountStacks(body, ZId.LiquidRock) > 0 || ArtifactEffects.CountStacks(body, ZId.EyeOfStorm) > 0)
 					{
 						mult = 0f;
 					}
@@ -177,11 +177,11 @@ namespace ZoneArtifacts
 			}
 			if (mult > 0f)
 			{
-				int compassCount = Z.N(body, ZId.Compass);
+				int compassCount = ArtifactEffects.CountStacks(body, ZId.Compass);
 				// This applies only to single hits of at least 20% of full health.
 				if (compassCount > 0 && di.damage >= self.fullHealth * 0.2f)
 				{
-					mult *= 1f - Z.Red(compassCount, 0.4f);
+					mult *= 1f - ArtifactEffects.Red(compassCount, 0.4f);
 				}
 			}
 			// The engine can veto a hit that the items left standing.
@@ -235,17 +235,17 @@ namespace ZoneArtifacts
 			{
 				return;
 			}
-			if (Z.N(body, ZId.Bubblegum) > 0)
+			if (ArtifactEffects.CountStacks(body, ZId.Bubblegum) > 0)
 			{
 				attacker.AddTimedBuff(RoR2Content.Buffs.Slow60, 2f);
 			}
-			int staticCount = Z.N(body, ZId.Static);
+			int staticCount = ArtifactEffects.CountStacks(body, ZId.Static);
 			// Zaps need a living holder and a ready charge. Each stack adds 25%, so 4 stacks
 			// always roll.
-			if (staticCount > 0 && (bool)controller && controller.StaticReady && self.alive && Z.Roll(0.25f * (float)staticCount, body))
+			if (staticCount > 0 && (bool)controller && controller.StaticReady && self.alive && ArtifactEffects.Roll(0.25f * (float)staticCount, body))
 			{
 				controller.StaticUsed();
-				Z.Zap(body, attacker, 1.5f, 3, 20f);
+				ArtifactEffects.Zap(body, attacker, 1.5f, 3, 20f);
 			}
 		}
 
@@ -259,13 +259,13 @@ namespace ZoneArtifacts
 				float mult = 1f;
 				// With SkipHealBonus set, item bonuses are left out, but the engine multiplier
 				// still runs and is told of the flag.
-				if (!Z.SkipHealBonus)
+				if (!ArtifactEffects.SkipHealBonus)
 				{
-					mult += 0.12f * (float)Z.N(body, ZId.Frost) + 0.12f * (float)Z.N(body, ZId.Heart) + 0.25f * (float)Z.N(body, ZId.Firebird);
+					mult += 0.12f * (float)ArtifactEffects.CountStacks(body, ZId.Frost) + 0.12f * (float)ArtifactEffects.CountStacks(body, ZId.Heart) + 0.25f * (float)ArtifactEffects.CountStacks(body, ZId.Firebird);
 				}
 				if ((bool)zoneController)
 				{
-					mult *= Engine.HealMult(zoneController, Z.SkipHealBonus);
+					mult *= Engine.HealMult(zoneController, ArtifactEffects.SkipHealBonus);
 				}
 				amount *= mult;
 			}
@@ -297,17 +297,17 @@ namespace ZoneArtifacts
 			float proc = damageInfo.procCoefficient;
 			int count;
 			// Chances scale with proc coefficient: 2 stacks at 0.5 give 7%.
-			if ((count = Z.N(attackerBody, ZId.Battery)) > 0 && Z.Roll(0.07f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Battery)) > 0 && ArtifactEffects.Roll(0.07f * (float)count * proc, attackerBody))
 			{
-				Z.Zap(attackerBody, victimBody, 0.6f, 2, 18f);
+				ArtifactEffects.Zap(attackerBody, victimBody, 0.6f, 2, 18f);
 			}
-			if ((count = Z.N(attackerBody, ZId.Frost)) > 0 && Z.Roll(0.15f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Frost)) > 0 && ArtifactEffects.Roll(0.15f * (float)count * proc, attackerBody))
 			{
 				victimBody.AddTimedBuff(RoR2Content.Buffs.Slow60, 3f);
 			}
-			if ((count = Z.N(attackerBody, ZId.Firebird)) > 0 && Z.Roll(0.15f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Firebird)) > 0 && ArtifactEffects.Roll(0.15f * (float)count * proc, attackerBody))
 			{
-				Z.Ignite(attackerBody, victimBody, 4f);
+				ArtifactEffects.Ignite(attackerBody, victimBody, 4f);
 			}
 			ZoneController controller = attackerBody.GetComponent<ZoneController>();
 			if ((bool)controller)
@@ -333,9 +333,9 @@ namespace ZoneArtifacts
 			// A dead attacker gets no kill rewards.
 			if ((bool)healthComponent && healthComponent.alive)
 			{
-				if (Z.N(attackerBody, ZId.Firebird) > 0 && (bool)victimBody && victimBody.HasBuff(RoR2Content.Buffs.OnFire))
+				if (ArtifactEffects.CountStacks(attackerBody, ZId.Firebird) > 0 && (bool)victimBody && victimBody.HasBuff(RoR2Content.Buffs.OnFire))
 				{
-					Z.SelfHeal(healthComponent, healthComponent.fullHealth * 0.04f);
+					ArtifactEffects.SelfHeal(healthComponent, healthComponent.fullHealth * 0.04f);
 				}
 				ZoneController controller = attackerBody.GetComponent<ZoneController>();
 				if ((bool)controller)
@@ -367,9 +367,9 @@ namespace ZoneArtifacts
 			{
 				return zoneController;
 			}
-			for (int i = 0; i < Z.Defs.Length; i++)
+			for (int i = 0; i < ArtifactEffects.Defs.Length; i++)
 			{
-				ItemDef def = Z.Defs[i];
+				ItemDef def = ArtifactEffects.Defs[i];
 				if ((bool)def && body.inventory.GetItemCount(def) > 0)
 				{
 					return body.gameObject.AddComponent<ZoneController>();

@@ -119,8 +119,8 @@ namespace ZoneArtifacts
             LanguageAPI.Add(Token(s, "LORE"), s.LoreRu, "ru");
 
             bool added = ItemAPI.Add(new CustomItem(def, new ItemDisplayRule[0]));
-            // Z.Defs is filled only for accepted items, indexed by the spec's Id.
-            if (added) Z.Defs[(int)s.Id] = def;
+            // ArtifactEffects.Defs is filled only for accepted items, indexed by the spec's Id.
+            if (added) ArtifactEffects.Defs[(int)s.Id] = def;
             else ZoneArtifactsPlugin.Log.LogWarning("ItemAPI.Add refused " + s.Key + ".");
             return added;
         }

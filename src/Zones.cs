@@ -97,14 +97,14 @@ namespace ZoneArtifacts
     }
 
     /// <summary>Per-body helpers shared between the hook file and the controller.</summary>
-    internal static class Z
+    internal static class ArtifactEffects
     {
         /// <summary>Set for the duration of SelfHeal.</summary>
         internal static bool SkipHealBonus;
 
         /// <summary>
         /// Indexed by (int)ZId, so every ZId value must stay below Specs.All.Length. Entries can be
-        /// null, and N treats a null entry as zero stacks.
+        /// null, and CountStacks treats a null entry as zero stacks.
         /// </summary>
         internal static readonly ItemDef[] Defs = new ItemDef[Specs.All.Length];
 
@@ -127,7 +127,7 @@ namespace ZoneArtifacts
         /// Returns 0 for a missing body, inventory or item def, so callers never need their own
         /// null checks.
         /// </summary>
-        internal static int N(CharacterBody body, ZId id)
+        internal static int CountStacks(CharacterBody body, ZId id)
         {
             if (!body) return 0;
             Inventory inv = body.inventory;
@@ -174,7 +174,7 @@ namespace ZoneArtifacts
             {
                 int r = all[i].Rad;
                 if (r == 0) continue;
-                int n = N(body, all[i].Id);
+                int n = CountStacks(body, all[i].Id);
                 if (n <= 0) continue;
                 if (r > 0) positive += r * n;
                 else resist += -r * n;
@@ -188,7 +188,7 @@ namespace ZoneArtifacts
             // At most one of surplus and net is non-zero.
             surplus = Mathf.Max(0, res - pos);
             int net = Mathf.Max(0, pos - res);
-            int h = N(body, ZId.HeartOfChornobyl);
+            int h = CountStacks(body, ZId.HeartOfChornobyl);
             // Each Heart of Chornobyl stack adds one more multiple: net 3 with 2 stacks becomes 9.
             // Surplus is left unscaled.
             if (h > 0) net *= 1 + h;

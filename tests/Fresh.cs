@@ -27,7 +27,7 @@ namespace ZoneArtifacts.Tests
             foreach (FieldInfo f in typeof(ItemFactory).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                 if (!f.IsInitOnly && !f.IsLiteral) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
             ((System.Collections.IList)typeof(ItemFactory).GetField("TierMembers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-            Array.Clear(Z.Defs, 0, Z.Defs.Length);
+            Array.Clear(ArtifactEffects.Defs, 0, ArtifactEffects.Defs.Length);
             Directory.CreateDirectory(ConfigDir);
             Paths.ConfigPath = ConfigDir;
             string file = Path.Combine(ConfigDir, ZoneArtifactsPlugin.PluginGuid + ".cfg");

@@ -34,7 +34,7 @@ namespace ZoneArtifacts.Tests
         public void OwnHealsSkipTheBonusesButKeepTheCompoundedCurses()
         {
             Fresh.Load();
-            // Curses multiply: Weird Nut (1 - 0.5) × Devil's Mushroom (1 - Z.Red(2, 0.4)) = 0.5 × 0.428571.
+            // Curses multiply: Weird Nut (1 - 0.5) × Devil's Mushroom (1 - ArtifactEffects.Red(2, 0.4)) = 0.5 × 0.428571.
             CharacterBody b = Player(("FROST", 1), ("SLIME", 2), ("WEIRD_NUT", 1), ("DEVILS_MUSHROOM", 2), ("TOURISTS_BREAKFAST", 1));
             HealthComponent hc = b.healthComponent;
             Assert.Equal(108f, hc.fullHealth, 3);
@@ -44,7 +44,7 @@ namespace ZoneArtifacts.Tests
             Assert.False(victim.healthComponent.alive);
             // The Breakfast's kill heal, 2.5% of 108, gets neither Frost nor Slime, but the curses.
             Assert.Equal(50f + 2.7f * 0.2142857f, hc.health, 3);
-            Assert.False(Z.SkipHealBonus);
+            Assert.False(ArtifactEffects.SkipHealBonus);
             // A plain heal: Frost 1.12 × Slime 1.24 × curses.
             Assert.Equal(10f * 1.12f * 1.24f * 0.2142857f, Heal(hc, 10f), 3);
         }

@@ -114,8 +114,8 @@ namespace ZoneArtifacts.Tests
             Assert.Equal(100f, far.healthComponent.health, 3);
             Assert.Equal(100f, me.healthComponent.health, 3);
             // No item carries codes 2 and 7.
-            Z.Debuff(me, far, 2, 3f);
-            Z.Debuff(me, far, 7, 3f);
+            ArtifactEffects.Debuff(me, far, 2, 3f);
+            ArtifactEffects.Debuff(me, far, 7, 3f);
             Assert.True(far.HasBuff(RoR2Content.Buffs.Weak) && far.HasBuff(RoR2Content.Buffs.Slow80));
         }
 

@@ -23,7 +23,7 @@ namespace ZoneArtifacts.Tests
             foreach (ItemSpec s in Specs.All)
             {
                 ItemDef def = Fresh.Def(s.Key);
-                Assert.Same(def, Z.Defs[(int)s.Id]);
+                Assert.Same(def, ArtifactEffects.Defs[(int)s.Id]);
                 Assert.Equal(s.NameEn, LanguageAPI.Get(def.nameToken));
                 Assert.Equal(s.NameRu, LanguageAPI.Get(def.nameToken, "ru"));
                 Assert.Equal(s.Tier, def.tier);
@@ -129,7 +129,7 @@ namespace ZoneArtifacts.Tests
                 foreach (FieldInfo f in typeof(ItemFactory).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
                     if (!f.IsInitOnly && !f.IsLiteral) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
                 ((IList)typeof(ItemFactory).GetField("TierMembers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-                Array.Clear(Z.Defs, 0, Z.Defs.Length);
+                Array.Clear(ArtifactEffects.Defs, 0, ArtifactEffects.Defs.Length);
                 Assert.True(ItemAPI.Add(new CustomItem(taken, new ItemDisplayRule[0])));
                 Host.LoadPlugin<ZoneArtifactsPlugin>();
             }
@@ -137,9 +137,9 @@ namespace ZoneArtifacts.Tests
             Assert.True(Fresh.Logged("ItemAPI.Add refused BATTERY."));
             Assert.True(Fresh.Logged("Failed to register item CRYSTAL: System.NullReferenceException"));
             Assert.True(Fresh.Logged("Registered 85/87 items."));
-            Assert.Null(Z.Defs[(int)ZId.Battery]);
-            Assert.Null(Z.Defs[(int)ZId.Crystal]);
-            Assert.Same(Fresh.Def("CAVITY"), Z.Defs[(int)ZId.Cavity]);
+            Assert.Null(ArtifactEffects.Defs[(int)ZId.Battery]);
+            Assert.Null(ArtifactEffects.Defs[(int)ZId.Crystal]);
+            Assert.Same(Fresh.Def("CAVITY"), ArtifactEffects.Defs[(int)ZId.Cavity]);
             Assert.Same(taken, Fresh.Def("BATTERY"));
             Assert.Equal(86, ItemCatalog.itemDefs.Count);
         }

@@ -42,7 +42,7 @@ namespace ZoneArtifacts.Tests
         public void ReductionsStackWithDiminishingReturns()
         {
             Fresh.Load();
-            // Slime resists hits with no attacker by 0.25 a stack, through Z.Red.
+            // Slime resists hits with no attacker by 0.25 a stack, through ArtifactEffects.Red.
             CharacterBody b = Player(("SLIME", 1));
             HealthComponent hc = b.healthComponent;
             foreach (var (n, taken) in new[] { (1, 30f), (2, 24f), (3, 20f) })
@@ -52,11 +52,11 @@ namespace ZoneArtifacts.Tests
                 hc.TakeDamage(new DamageInfo { damage = 40f });
                 Assert.Equal(100f - taken, hc.health, 3);
             }
-            Assert.Equal(0f, Z.Red(0, 0.25f));
-            Assert.Equal(0f, Z.Red(-2, 0.25f));
-            Assert.Equal(0f, Z.Red(3, 0f));
-            Assert.Equal(1f, Z.Red(1, 1f));
-            Assert.Equal(1f, Z.Red(4, 1.5f));
+            Assert.Equal(0f, ArtifactEffects.Red(0, 0.25f));
+            Assert.Equal(0f, ArtifactEffects.Red(-2, 0.25f));
+            Assert.Equal(0f, ArtifactEffects.Red(3, 0f));
+            Assert.Equal(1f, ArtifactEffects.Red(1, 1f));
+            Assert.Equal(1f, ArtifactEffects.Red(4, 1.5f));
         }
 
         [Fact]
@@ -129,7 +129,7 @@ namespace ZoneArtifacts.Tests
         public void HealthPenaltiesAddUpToAtMostNinetyPercent()
         {
             Fresh.Load();
-            // Flaw: Hp -0.1 a stack; Eye of the Storm: Z.Red(2, 0.15) = 0.26087.
+            // Flaw: Hp -0.1 a stack; Eye of the Storm: ArtifactEffects.Red(2, 0.15) = 0.26087.
             CharacterBody b = Player(("FLAW", 3), ("EYE_OF_STORM", 2));
             Assert.Equal(100f * (1f - 0.3f - 0.2608696f), b.maxHealth, 3);
             Give(b, "FLAW", 7);
