@@ -9,7 +9,7 @@ namespace ZoneArtifacts
 {
     internal enum DotKind { None, Burn, Bleed, Chem, Other }
 
-    internal enum EK
+    internal enum EffectKind
     {
         Armor,
         Hp,
@@ -66,7 +66,7 @@ namespace ZoneArtifacts
     {
         public int Index;
         public ItemSpec Spec;
-        public int N;
+        public int Count;
     }
 
     public class ZoneController : MonoBehaviour
@@ -98,18 +98,18 @@ namespace ZoneArtifacts
         /// <summary>
         /// Six slots per spec.
         /// </summary>
-        internal readonly float[] Cd = new float[Specs.All.Length * 6];
-        internal readonly float[] Tm = new float[Specs.All.Length * 6];
-        internal readonly float[] StackT = new float[Specs.All.Length * 6];
+        internal readonly float[] Cooldowns = new float[Specs.All.Length * 6];
+        internal readonly float[] Timers = new float[Specs.All.Length * 6];
+        internal readonly float[] StackTimers = new float[Specs.All.Length * 6];
         internal readonly int[] Stacks = new int[Specs.All.Length * 6];
 
         private float _tThunder, _tHeart, _tBlack, _bubbleCd, _staticCd;
 
-        internal bool On(int w)
+        internal bool On(int condition)
         {
-            // w of 0 or less means unconditional. Otherwise bit w is tested: w=1 is calm, w=2 is
-            // low health.
-            return w <= 0 || (Flags & (1 << w)) != 0;
+            // A condition of 0 or less means unconditional. Otherwise that bit is tested: 1 is
+            // calm, 2 is low health.
+            return condition <= 0 || (Flags & (1 << condition)) != 0;
         }
 
         public bool IsCalm { get { return (Flags & 2) != 0; } }
@@ -138,12 +138,12 @@ namespace ZoneArtifacts
                 if (sp.Fx.Length == 0) continue;
                 int n = ArtifactEffects.CountStacks(_body, sp.Id);
                 if (n <= 0) continue;
-                _scratch.Add(new Owned { Index = i, Spec = sp, N = n });
+                _scratch.Add(new Owned { Index = i, Spec = sp, Count = n });
                 for (int k = 0; k < sp.Fx.Length; k++)
                 {
                     Eff e = sp.Fx[k];
-                    if (!Engine.IsStat(e.K)) continue;
-                    if (e.W > 0) mask |= 1 << e.W;
+                    if (!Engine.IsStat(e.Kind)) continue;
+                    if (e.Condition > 0) mask |= 1 << e.Condition;
                 }
             }
             // Owning Sun always makes the calm bit count toward stats.

@@ -7,19 +7,19 @@ using R2API;
 namespace ZoneArtifacts {
     internal static class Engine {
         /// <summary>
-        /// Each item reserves Slots entries in Cd, Tm, Stacks and StackT, addressed as item Index *
-        /// Slots + effect index, so an item holds at most Slots effects.
+        /// Each item reserves Slots entries in Cooldowns, Timers, Stacks and StackTimers, addressed as
+        /// item Index * Slots + effect index, so an item holds at most Slots effects.
         /// </summary>
         internal const int Slots = 6;
         internal const float CalmSeconds = 5f;
         internal const float HurtSeconds = 3f;
 
         // Which kinds are applied in the stat hook
-        internal static bool IsStat(EK k) {
+        internal static bool IsStat(EffectKind k) {
             switch (k) {
-                case EK.Armor: case EK.Hp: case EK.Regen: case EK.Move: case EK.Atk:
-                case EK.Dmg: case EK.Crit: case EK.Jump: case EK.Luck: case EK.Jumps:
-                case EK.RadStat: case EK.KillBuff: return true;
+                case EffectKind.Armor: case EffectKind.Hp: case EffectKind.Regen: case EffectKind.Move: case EffectKind.Atk:
+                case EffectKind.Dmg: case EffectKind.Crit: case EffectKind.Jump: case EffectKind.Luck: case EffectKind.Jumps:
+                case EffectKind.RadStat: case EffectKind.KillBuff: return true;
             }
             return false;
         }
@@ -48,33 +48,33 @@ namespace ZoneArtifacts {
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
                 var fx = owned[i].Spec.Fx;
-                int n = owned[i].N;
+                int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
-                    var e = fx[j]; var k = e.K;
-                    // Only stat kinds whose condition W is on are applied here. The other kinds
+                    var e = fx[j]; var k = e.Kind;
+                    // Only stat kinds whose Condition is on are applied here. The other kinds
                     // are handled by the damage, hit, kill and tick methods.
-                    if (!IsStat(k) || !ctrl.On(e.W)) continue;
+                    if (!IsStat(k) || !ctrl.On(e.Condition)) continue;
                     float v = e.A * n; // flat per stack
                     switch (k) {
-                        case EK.Armor: a.armorAdd += v; break;
-                        case EK.Hp: if (v >= 0) a.healthMultAdd += v; else hpMinus += -v; break; // curse: negative max HP
-                        case EK.Regen: a.baseRegenAdd += v * lvl; break;
-                        case EK.Move: AddStat(a, 1, v, lvl); break;
-                        case EK.Atk: AddStat(a, 0, v, lvl); break;
-                        case EK.Dmg: a.damageMultAdd += v; break;
-                        case EK.Crit: a.critAdd += v * 100f; break;
-                        case EK.Jump: a.jumpPowerMultAdd += v; break;
-                        case EK.Luck: a.luckAdd += v; break;
+                        case EffectKind.Armor: a.armorAdd += v; break;
+                        case EffectKind.Hp: if (v >= 0) a.healthMultAdd += v; else hpMinus += -v; break; // curse: negative max HP
+                        case EffectKind.Regen: a.baseRegenAdd += v * lvl; break;
+                        case EffectKind.Move: AddStat(a, 1, v, lvl); break;
+                        case EffectKind.Atk: AddStat(a, 0, v, lvl); break;
+                        case EffectKind.Dmg: a.damageMultAdd += v; break;
+                        case EffectKind.Crit: a.critAdd += v * 100f; break;
+                        case EffectKind.Jump: a.jumpPowerMultAdd += v; break;
+                        case EffectKind.Luck: a.luckAdd += v; break;
                         // Rounded after multiplying by stacks: two stacks of 0.5 give one extra
                         // jump, and one stack gives none.
-                        case EK.Jumps: a.jumpCountAdd += Mathf.RoundToInt(v); break;
+                        case EffectKind.Jumps: a.jumpCountAdd += Mathf.RoundToInt(v); break;
                         // Per stack this is A per unit of ctrl.Net, capped at B. With A 0.02, Net
                         // 10 and B 0.15 it gives min(0.15, 0.2) = 0.15; times 2 stacks gives 0.30,
                         // sent to stat code D.
-                        case EK.RadStat: AddStat(a, (int)e.D, n * Mathf.Min(e.B, e.A * ctrl.Net), lvl); break;
+                        case EffectKind.RadStat: AddStat(a, (int)e.D, n * Mathf.Min(e.B, e.A * ctrl.Net), lvl); break;
                         // Scales with this slot's current kill stacks, which OnKill adds and Tick
                         // clears.
-                        case EK.KillBuff: { int idx = owned[i].Index * Slots + j; AddStat(a, (int)e.D, e.A * ctrl.Stacks[idx] * n, lvl); break; }
+                        case EffectKind.KillBuff: { int idx = owned[i].Index * Slots + j; AddStat(a, (int)e.D, e.A * ctrl.Stacks[idx] * n, lvl); break; }
                     }
                 }
             }
@@ -91,21 +91,21 @@ namespace ZoneArtifacts {
             DotKind kind = dot ? ArtifactEffects.Classify(di.dotIndex) : DotKind.Other;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
-                    var e = fx[j]; var k = e.K;
+                    var e = fx[j]; var k = e.Kind;
                     switch (k) {
                         // Flat reduction.
-                        case EK.Dr:
+                        case EffectKind.Dr:
                             // Each reduction multiplies mult, so reductions from different effects
                             // compound rather than add.
-                            if (ctrl.On(e.W)) mult *= 1f - ArtifactEffects.Red(n, e.A);
+                            if (ctrl.On(e.Condition)) mult *= 1f - ArtifactEffects.Red(n, e.A);
                             break;
                         // Resistance: D 0 fire, 1 bleed, 2 chem item debuffs, 3 environment.
-                        case EK.Res: {
+                        case EffectKind.Res: {
                             int t = (int)e.D;
                             bool hit = t == 0 && kind == DotKind.Burn || t == 1 && kind == DotKind.Bleed || t == 2 && kind == DotKind.Chem || t == 3 && env;
-                            if (hit && ctrl.On(e.W)) {
+                            if (hit && ctrl.On(e.Condition)) {
                                 // At A 0.999 or more the hit is cancelled whatever the stack
                                 // count.
                                 if (e.A >= 0.999f) return false; // full immunity
@@ -114,18 +114,18 @@ namespace ZoneArtifacts {
                             break;
                         }
                         // Per-strike reduction above a fraction of max HP.
-                        case EK.DrBig:
+                        case EffectKind.DrBig:
                             // The threshold compares the raw damage, not the damage after the
                             // reductions above.
-                            if (ctrl.On(e.W) && di.damage >= self.fullHealth * e.B) mult *= 1f - ArtifactEffects.Red(n, e.A);
+                            if (ctrl.On(e.Condition) && di.damage >= self.fullHealth * e.B) mult *= 1f - ArtifactEffects.Red(n, e.A);
                             break;
                         // Chance to dodge the whole hit, CD between uses.
-                        case EK.Dodge: {
+                        case EffectKind.Dodge: {
                             int slot = owned[i].Index * Slots + j;
                             // Dodge needs a direct hit with an attacker and a ready cooldown. A
                             // dodge ends the method, so no later effect or cheat death is checked.
-                            if (!dot && di.attacker && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(ArtifactEffects.Red(n, e.A), body)) {
-                                ctrl.Cd[slot] = e.B;
+                            if (!dot && di.attacker && ctrl.Cooldowns[slot] <= 0 && ctrl.On(e.Condition) && ArtifactEffects.Roll(ArtifactEffects.Red(n, e.A), body)) {
+                                ctrl.Cooldowns[slot] = e.B;
                                 return false;
                             }
                             break;
@@ -143,12 +143,12 @@ namespace ZoneArtifacts {
                     var fx = owned[i].Spec.Fx;
                     for (int j = 0; j < fx.Length; j++) {
                         var e = fx[j];
-                        if (e.K != EK.CheatDeath) continue;
+                        if (e.Kind != EffectKind.CheatDeath) continue;
                         int slot = owned[i].Index * Slots + j;
                         // Only the first ready CheatDeath effect triggers.
-                        if (ctrl.Cd[slot] > 0 || !ctrl.On(e.W)) continue;
+                        if (ctrl.Cooldowns[slot] > 0 || !ctrl.On(e.Condition)) continue;
                         // With A 120 and 3 copies the cooldown is 40 seconds.
-                        ctrl.Cd[slot] = e.A / owned[i].N; // extra copies shorten the cooldown
+                        ctrl.Cooldowns[slot] = e.A / owned[i].Count; // extra copies shorten the cooldown
                         // Until InvulnUntil passes, the check at the top cancels every hit. The
                         // Immune buff covers the same C seconds.
                         ctrl.InvulnUntil = Time.time + e.C;
@@ -167,31 +167,31 @@ namespace ZoneArtifacts {
             if (di.dotIndex != DotController.DotIndex.None) return;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
                     int slot = owned[i].Index * Slots + j;
-                    switch (e.K) {
-                        case EK.RetZap:
+                    switch (e.Kind) {
+                        case EffectKind.RetZap:
                             // The chance grows linearly with stacks. Cooldown D starts only when
                             // the zap fires.
-                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n, body)) {
+                            if (attacker && self.alive && ctrl.Cooldowns[slot] <= 0 && ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n, body)) {
                                 ArtifactEffects.Zap(body, attacker, e.B, (int)e.C, 20f);
-                                ctrl.Cd[slot] = e.D;
+                                ctrl.Cooldowns[slot] = e.D;
                             }
                             break;
-                        case EK.RetDebuff:
-                            if (attacker && self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n, body)) {
+                        case EffectKind.RetDebuff:
+                            if (attacker && self.alive && ctrl.Cooldowns[slot] <= 0 && ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n, body)) {
                                 ArtifactEffects.Debuff(body, attacker, (int)e.C, e.B);
-                                ctrl.Cd[slot] = e.D;
+                                ctrl.Cooldowns[slot] = e.D;
                             }
                             break;
-                        case EK.HurtBarrier:
+                        case EffectKind.HurtBarrier:
                             // This fires on any non-DoT damage, including hits without an
                             // attacker.
-                            if (self.alive && ctrl.Cd[slot] <= 0 && ctrl.On(e.W)) {
+                            if (self.alive && ctrl.Cooldowns[slot] <= 0 && ctrl.On(e.Condition)) {
                                 self.AddBarrier(self.fullHealth * e.A * n);
-                                ctrl.Cd[slot] = e.B;
+                                ctrl.Cooldowns[slot] = e.B;
                             }
                             break;
                     }
@@ -204,33 +204,33 @@ namespace ZoneArtifacts {
             var hc = atk.healthComponent;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
-                    switch (e.K) {
+                    switch (e.Kind) {
                         // On-hit chances scale with stacks and the proc coefficient, and have no
                         // cooldown.
-                        case EK.HitZap:
-                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Zap(atk, vic, e.B, (int)e.C, 18f);
+                        case EffectKind.HitZap:
+                            if (ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Zap(atk, vic, e.B, (int)e.C, 18f);
                             break;
-                        case EK.HitDebuff:
-                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Debuff(atk, vic, (int)e.C, e.B);
+                        case EffectKind.HitDebuff:
+                            if (ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Debuff(atk, vic, (int)e.C, e.B);
                             break;
-                        case EK.HitBlast:
-                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B);
+                        case EffectKind.HitBlast:
+                            if (ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B);
                             break;
-                        case EK.Lifesteal:
+                        case EffectKind.Lifesteal:
                             // Lifesteal is not rolled and ignores the proc coefficient. It heals a
                             // share of the damage dealt.
-                            if (ctrl.On(e.W) && hc && hc.alive) ArtifactEffects.SelfHeal(hc, damageDealt * e.A * n);
+                            if (ctrl.On(e.Condition) && hc && hc.alive) ArtifactEffects.SelfHeal(hc, damageDealt * e.A * n);
                             break;
-                        case EK.HitBarrier:
+                        case EffectKind.HitBarrier:
                             // Stacks raise only the chance. The barrier is B of full health either
                             // way.
-                            if (ctrl.On(e.W) && hc && hc.alive && ArtifactEffects.Roll(e.A * n * proc, atk)) hc.AddBarrier(hc.fullHealth * e.B);
+                            if (ctrl.On(e.Condition) && hc && hc.alive && ArtifactEffects.Roll(e.A * n * proc, atk)) hc.AddBarrier(hc.fullHealth * e.B);
                             break;
-                        case EK.HitGold:
-                            if (ctrl.On(e.W) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Gold(atk, e.B);
+                        case EffectKind.HitGold:
+                            if (ctrl.On(e.Condition) && ArtifactEffects.Roll(e.A * n * proc, atk)) ArtifactEffects.Gold(atk, e.B);
                             break;
                     }
                 }
@@ -244,20 +244,20 @@ namespace ZoneArtifacts {
             var hc = atk.healthComponent;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
                     // Effects whose condition is off do nothing on this kill, and KillBuff gains
                     // no stack.
-                    if (!ctrl.On(e.W)) continue;
+                    if (!ctrl.On(e.Condition)) continue;
                     int slot = owned[i].Index * Slots + j;
-                    switch (e.K) {
-                        case EK.KillHeal: ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.A * n); break;
-                        case EK.KillBarrier: hc.AddBarrier(hc.fullHealth * e.A * n); break;
+                    switch (e.Kind) {
+                        case EffectKind.KillHeal: ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.A * n); break;
+                        case EffectKind.KillBarrier: hc.AddBarrier(hc.fullHealth * e.A * n); break;
                         // One stack per kill up to the cap, timer refreshed, stats marked dirty.
-                        case EK.KillBuff: ctrl.Stacks[slot] = Mathf.Min((int)e.C, ctrl.Stacks[slot] + 1); ctrl.StackT[slot] = e.B; atk.MarkAllStatsDirty(); break;
-                        case EK.KillGold: ArtifactEffects.Gold(atk, e.A * n); break;
-                        case EK.KillBlast: if (!ArtifactEffects.InBlast && vic && ArtifactEffects.Roll(e.A * n, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B); break;
+                        case EffectKind.KillBuff: ctrl.Stacks[slot] = Mathf.Min((int)e.C, ctrl.Stacks[slot] + 1); ctrl.StackTimers[slot] = e.B; atk.MarkAllStatsDirty(); break;
+                        case EffectKind.KillGold: ArtifactEffects.Gold(atk, e.A * n); break;
+                        case EffectKind.KillBlast: if (!ArtifactEffects.InBlast && vic && ArtifactEffects.Roll(e.A * n, atk)) ArtifactEffects.Blast(atk, vic.corePosition, e.C, atk.damage * e.B); break;
                     }
                 }
             }
@@ -268,10 +268,10 @@ namespace ZoneArtifacts {
             float bonus = 0f, m = 1f;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
-                    if (e.K != EK.HealAmp || !ctrl.On(e.W)) continue;
+                    if (e.Kind != EffectKind.HealAmp || !ctrl.On(e.Condition)) continue;
                     // Positive amplification adds up and counts only for healing that is not own.
                     // Negative entries multiply, so curses compound. Two stacks of A 0.1 give a
                     // factor of 1.2 before curses.
@@ -289,12 +289,12 @@ namespace ZoneArtifacts {
             if (wasted <= 0.01f) return;
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
                     // Each effect converts at most all of the waste: A 0.25 with 2 stacks turns
                     // half of it into barrier.
-                    if (e.K == EK.Overheal && ctrl.On(e.W))
+                    if (e.Kind == EffectKind.Overheal && ctrl.On(e.Condition))
                         self.AddBarrier(wasted * Mathf.Min(1f, e.A * n));
                 }
             }
@@ -308,34 +308,34 @@ namespace ZoneArtifacts {
             var owned = ctrl.Items;
             bool stackDirty = false;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
                     int slot = owned[i].Index * Slots + j;
                     // Cooldowns count down every frame, even while the effect's condition is off.
-                    if (ctrl.Cd[slot] > 0) ctrl.Cd[slot] -= dt;
+                    if (ctrl.Cooldowns[slot] > 0) ctrl.Cooldowns[slot] -= dt;
                     // KillBuff stacks decay whether or not the condition is on. When the timer
                     // runs out, all stacks reset at once.
-                    if (e.K == EK.KillBuff) {
+                    if (e.Kind == EffectKind.KillBuff) {
                         // Stack timer decay.
                         if (ctrl.Stacks[slot] > 0) {
-                            ctrl.StackT[slot] -= dt;
-                            if (ctrl.StackT[slot] <= 0) { ctrl.Stacks[slot] = 0; stackDirty = true; }
+                            ctrl.StackTimers[slot] -= dt;
+                            if (ctrl.StackTimers[slot] <= 0) { ctrl.Stacks[slot] = 0; stackDirty = true; }
                         }
                         continue;
                     }
-                    if (!ctrl.On(e.W)) continue;
-                    switch (e.K) {
-                        case EK.PulseHeal:
+                    if (!ctrl.On(e.Condition)) continue;
+                    switch (e.Kind) {
+                        case EffectKind.PulseHeal:
                             if (Elapsed(ctrl, slot, e.A, dt)) ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.B * n);
                             break;
-                        case EK.PulseBarrier:
+                        case EffectKind.PulseBarrier:
                             if (Elapsed(ctrl, slot, e.A, dt)) hc.AddBarrier(hc.fullHealth * e.B * n);
                             break;
-                        case EK.PulseBlast:
+                        case EffectKind.PulseBlast:
                             if (Elapsed(ctrl, slot, e.A, dt)) ArtifactEffects.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
                             break;
-                        case EK.PulseDebuff:
+                        case EffectKind.PulseDebuff:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
                                 var p = body.corePosition; float r = e.B;
                                 foreach (var t in ArtifactEffects.Enemies(body))
@@ -343,7 +343,7 @@ namespace ZoneArtifacts {
                             }
                             break;
                         // Pulls enemies within range B towards the body (C >= 0) or pushes them away (C < 0).
-                        case EK.PulsePull:
+                        case EffectKind.PulsePull:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
                                 var p = body.corePosition; float r = Mathf.Abs(e.C);
                                 foreach (var t in ArtifactEffects.Enemies(body)) {
@@ -356,35 +356,35 @@ namespace ZoneArtifacts {
                                 }
                             }
                             break;
-                        case EK.PulseZap:
+                        case EffectKind.PulseZap:
                             if (Elapsed(ctrl, slot, e.A, dt)) {
                                 var t = ArtifactEffects.Nearest(body, e.D);
                                 if (t) ArtifactEffects.Zap(body, t, e.B * n, (int)e.C, 20f);
-                                else ctrl.Tm[slot] = e.A; // retry next frame while there is no one around
+                                else ctrl.Timers[slot] = e.A; // retry next frame while there is no one around
                             }
                             break;
-                        case EK.Low:
-                            // Low-health effects use their own cooldown rather than the Tm
+                        case EffectKind.Low:
+                            // Low-health effects use their own cooldown rather than the Timers
                             // interval. The heal and barrier parts apply only when positive.
-                            if (ctrl.Cd[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
+                            if (ctrl.Cooldowns[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
                                 if (e.C > 0) hc.AddBarrier(hc.fullHealth * e.C * n);
                                 if (e.D > 0) ArtifactEffects.SelfHeal(hc, hc.fullHealth * e.D * n);
-                                ctrl.Cd[slot] = e.B;
+                                ctrl.Cooldowns[slot] = e.B;
                             }
                             break;
-                        case EK.LowBlast:
-                            if (ctrl.Cd[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
+                        case EffectKind.LowBlast:
+                            if (ctrl.Cooldowns[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
                                 ArtifactEffects.Blast(body, body.corePosition, e.C, body.damage * e.B * n);
-                                ctrl.Cd[slot] = e.D;
+                                ctrl.Cooldowns[slot] = e.D;
                             }
                             break;
-                        case EK.LowCloak:
-                            if (ctrl.Cd[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
+                        case EffectKind.LowCloak:
+                            if (ctrl.Cooldowns[slot] <= 0 && hc.combinedHealthFraction <= e.A) {
                                 Cloak(body, e.B);
-                                ctrl.Cd[slot] = e.C;
+                                ctrl.Cooldowns[slot] = e.C;
                             }
                             break;
-                        case EK.RadPurge:
+                        case EffectKind.RadPurge:
                             if (Elapsed(ctrl, slot, e.A, dt))
                                 ctrl.Dose = Mathf.Max(0f, ctrl.Dose - e.B * n);
                             break;
@@ -400,9 +400,9 @@ namespace ZoneArtifacts {
             // Frame time accumulates and resets to zero when the timer fires, so any overshoot is
             // dropped. With interval 2 and frames of 0.3 s it fires at 2.1 s, then 2.1 s after
             // that.
-            ctrl.Tm[slot] += dt;
-            if (ctrl.Tm[slot] < interval) return false;
-            ctrl.Tm[slot] = 0f;
+            ctrl.Timers[slot] += dt;
+            if (ctrl.Timers[slot] < interval) return false;
+            ctrl.Timers[slot] = 0f;
             return true;
         }
 
@@ -416,12 +416,12 @@ namespace ZoneArtifacts {
         internal static void OnStage(ZoneController ctrl, CharacterBody body, HealthComponent hc) {
             var owned = ctrl.Items;
             for (int i = 0; i < owned.Length; i++) {
-                var fx = owned[i].Spec.Fx; int n = owned[i].N;
+                var fx = owned[i].Spec.Fx; int n = owned[i].Count;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
                     // Stage effects apply without checking ctrl.On.
-                    if (e.K == EK.StageBarrier) hc.AddBarrier(hc.fullHealth * e.A * n);
-                    else if (e.K == EK.StageCloak) Cloak(body, e.A * n);
+                    if (e.Kind == EffectKind.StageBarrier) hc.AddBarrier(hc.fullHealth * e.A * n);
+                    else if (e.Kind == EffectKind.StageCloak) Cloak(body, e.A * n);
                 }
             }
         }
@@ -432,12 +432,12 @@ namespace ZoneArtifacts {
                 var fx = owned[i].Spec.Fx;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
-                    if (e.K != EK.JumpBarrier || !ctrl.On(e.W)) continue;
+                    if (e.Kind != EffectKind.JumpBarrier || !ctrl.On(e.Condition)) continue;
                     int slot = owned[i].Index * Slots + j;
-                    if (ctrl.Cd[slot] > 0) continue;
+                    if (ctrl.Cooldowns[slot] > 0) continue;
                     // The barrier scales with copies. Cooldown B does not.
-                    hc.AddBarrier(hc.fullHealth * e.A * owned[i].N);
-                    ctrl.Cd[slot] = e.B;
+                    hc.AddBarrier(hc.fullHealth * e.A * owned[i].Count);
+                    ctrl.Cooldowns[slot] = e.B;
                 }
             }
         }
@@ -448,13 +448,13 @@ namespace ZoneArtifacts {
                 var fx = owned[i].Spec.Fx;
                 for (int j = 0; j < fx.Length; j++) {
                     var e = fx[j];
-                    if (e.K != EK.LandBlast || !ctrl.On(e.W)) continue;
+                    if (e.Kind != EffectKind.LandBlast || !ctrl.On(e.Condition)) continue;
                     int slot = owned[i].Index * Slots + j;
-                    if (ctrl.Cd[slot] > 0) continue;
+                    if (ctrl.Cooldowns[slot] > 0) continue;
                     // The blast goes off at the feet with radius B. Damage is A of body damage per
                     // copy, and the cooldown is C.
-                    ArtifactEffects.Blast(body, body.footPosition, e.B, body.damage * e.A * owned[i].N);
-                    ctrl.Cd[slot] = e.C;
+                    ArtifactEffects.Blast(body, body.footPosition, e.B, body.damage * e.A * owned[i].Count);
+                    ctrl.Cooldowns[slot] = e.C;
                 }
             }
         }

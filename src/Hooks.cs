@@ -380,9 +380,9 @@ namespace ZoneArtifacts
 	}
 	internal struct Eff
 	{
-		public EK K;
+		public EffectKind Kind;
 
-		public int W;
+		public int Condition;
 
 		public float A;
 
@@ -392,10 +392,10 @@ namespace ZoneArtifacts
 
 		public float D;
 
-		public Eff(EK k, int w, float a, float b, float c, float d)
+		public Eff(EffectKind kind, int condition, float a, float b, float c, float d)
 		{
-			K = k;
-			W = w;
+			Kind = kind;
+			Condition = condition;
 			A = a;
 			B = b;
 			C = c;

@@ -132,10 +132,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 0, ColorHex = "#e86fd0", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.StageCloak, 0, 6, 0, 0, 0),
-                    new Eff(EK.LowCloak, 0, 0.5f, 5, 30, 0),
-                    new Eff(EK.Move, 1, 0.10f, 0, 0, 0),
-                    new Eff(EK.Regen, 1, 2, 0, 0, 0),
+                    new Eff(EffectKind.StageCloak, 0, 6, 0, 0, 0),
+                    new Eff(EffectKind.LowCloak, 0, 0.5f, 5, 30, 0),
+                    new Eff(EffectKind.Move, 1, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Regen, 1, 2, 0, 0, 0),
                 },
                 NameEn = "Weird Flower",
                 PickupEn = "Stage start: invisible for 6s. Below 50% HP: invisible for 5s (once per 30s). Unhurt for 5s: +10% move speed, +2 HP/s regen.",
@@ -152,9 +152,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 0, ColorHex = "#a8795a", Tags = new[] { "Healing" },
                 Fx = new Eff[]
                 {
-                    new Eff(EK.KillHeal, 0, 0.04f, 0, 0, 0),
-                    new Eff(EK.KillBarrier, 0, 0.04f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.KillHeal, 0, 0.04f, 0, 0, 0),
+                    new Eff(EffectKind.KillBarrier, 0, 0.04f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.15f, 0, 0, 0),
                 },
                 NameEn = "Weird Pot",
                 PickupEn = "Kills heal 4% max HP. Kills give a barrier of 4% max HP. +15% max HP.",
@@ -171,10 +171,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Boss, Rad = 0, ColorHex = "#5ec8ff", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.StageBarrier, 0, 0.5f, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.5f, 0, 0, 3),
-                    new Eff(EK.PulseBlast, 0, 8, 2.5f, 13, 0),
-                    new Eff(EK.PulsePull, 0, 8, 13, -12, 0),
+                    new Eff(EffectKind.StageBarrier, 0, 0.5f, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.5f, 0, 0, 3),
+                    new Eff(EffectKind.PulseBlast, 0, 8, 2.5f, 13, 0),
+                    new Eff(EffectKind.PulsePull, 0, 8, 13, -12, 0),
                 },
                 NameEn = "Weird Bolt",
                 PickupEn = "Stage start: barrier of 50% max HP. -50% fall and environmental damage taken. Every 8s: damages nearby enemies (250% dmg, 13 m). Every 8s: throws enemies within 13 m away.",
@@ -289,11 +289,11 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Lunar, Rad = -3, ColorHex = "#3aa7ff", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Hp, 0, 0.35f, 0, 0, 0),
-                    new Eff(EK.Regen, 0, 1.5f, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.5f, 0, 0, 2),
-                    new Eff(EK.Atk, 0, -0.15f, 0, 0, 0),
-                    new Eff(EK.Move, 0, -0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.35f, 0, 0, 0),
+                    new Eff(EffectKind.Regen, 0, 1.5f, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.5f, 0, 0, 2),
+                    new Eff(EffectKind.Atk, 0, -0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Move, 0, -0.10f, 0, 0, 0),
                 },
                 NameEn = "Weird Water",
                 PickupEn = "+35% max HP, +1.5 HP/s regen. -50% poison damage taken. -15% attack speed, -10% move speed. Radiation resistance 3.",
@@ -310,10 +310,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Lunar, Rad = 0, ColorHex = "#b0b86a", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 35, 0, 0, 0),
-                    new Eff(EK.Res, 0, 1.0f, 0, 0, 1),
-                    new Eff(EK.HealAmp, 0, -0.5f, 0, 0, 0),
-                    new Eff(EK.Dmg, 2, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 35, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 1.0f, 0, 0, 1),
+                    new Eff(EffectKind.HealAmp, 0, -0.5f, 0, 0, 0),
+                    new Eff(EffectKind.Dmg, 2, 0.15f, 0, 0, 0),
                 },
                 NameEn = "Weird Nut",
                 PickupEn = "+35 armor. Immune to bleeding. -50% healing received. Below 50% HP: +15% damage.",
@@ -358,8 +358,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = -1, ColorHex = "#c6f29d", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Regen, 1, 0.6f, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.25f, 0, 0, 2),
+                    new Eff(EffectKind.Regen, 1, 0.6f, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.25f, 0, 0, 2),
                 },
                 NameEn = "Mica",
                 PickupEn = "Unhurt for 5s: +0.6 HP/s regen. -25% poison damage taken. Radiation resistance 1.",
@@ -376,7 +376,7 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = -1, ColorHex = "#f2af6f", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetDebuff, 0, 0.25f, 2, 0, 0),
+                    new Eff(EffectKind.RetDebuff, 0, 0.25f, 2, 0, 0),
                 },
                 NameEn = "Slug",
                 PickupEn = "When hit: 25% chance to slow the attacker for 2s. Radiation resistance 1.",
@@ -393,7 +393,7 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = -1, ColorHex = "#f2ab63", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetDebuff, 0, 0.3f, 3, 4, 0),
+                    new Eff(EffectKind.RetDebuff, 0, 0.3f, 3, 4, 0),
                 },
                 NameEn = "Thorn",
                 PickupEn = "When hit: 30% chance to make the attacker bleed for 3s. Radiation resistance 1.",
@@ -410,8 +410,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#eff24d", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 6, 0, 0, 0),
-                    new Eff(EK.DrBig, 0, 0.12f, 0.25f, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 6, 0, 0, 0),
+                    new Eff(EffectKind.DrBig, 0, 0.12f, 0.25f, 0, 0),
                 },
                 NameEn = "Crust",
                 PickupEn = "+6 armor. Hits over 25% max HP deal 12% less.",
@@ -428,9 +428,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#6ab5f2", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HealAmp, 0, 0.12f, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.25f, 0, 0, 3),
-                    new Eff(EK.RadPurge, 0, 10, 2, 0, 0),
+                    new Eff(EffectKind.HealAmp, 0, 0.12f, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.25f, 0, 0, 3),
+                    new Eff(EffectKind.RadPurge, 0, 10, 2, 0, 0),
                 },
                 NameEn = "Slime",
                 PickupEn = "+12% healing received. -25% fall and environmental damage taken. Every 10s: washes out 2 radiation.",
@@ -447,8 +447,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = -2, ColorHex = "#aaf27a", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.StageBarrier, 0, 0.25f, 0, 0, 0),
-                    new Eff(EK.HurtBarrier, 0, 0.08f, 5, 0, 0),
+                    new Eff(EffectKind.StageBarrier, 0, 0.25f, 0, 0, 0),
+                    new Eff(EffectKind.HurtBarrier, 0, 0.08f, 5, 0, 0),
                 },
                 NameEn = "Pellicle",
                 PickupEn = "Stage start: barrier of 25% max HP. When hit: barrier of 8% max HP (once per 5s). Radiation resistance 2.",
@@ -465,8 +465,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#edf260", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.KillHeal, 0, 0.025f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.08f, 0, 0, 0),
+                    new Eff(EffectKind.KillHeal, 0, 0.025f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.08f, 0, 0, 0),
                 },
                 NameEn = "Tourist's Breakfast",
                 PickupEn = "Kills heal 2.5% max HP. +8% max HP.",
@@ -483,8 +483,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#87f24c", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dodge, 0, 0.12f, 4, 0, 0),
-                    new Eff(EK.Move, 0, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Dodge, 0, 0.12f, 4, 0, 0),
+                    new Eff(EffectKind.Move, 0, 0.10f, 0, 0, 0),
                 },
                 NameEn = "Kolobok",
                 PickupEn = "12% chance to dodge a hit (once per 4s). +10% move speed.",
@@ -501,8 +501,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f29527", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Atk, 7, 0.10f, 0, 0, 0),
-                    new Eff(EK.Move, 7, 0.06f, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 7, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Move, 7, 0.06f, 0, 0, 0),
                 },
                 NameEn = "Horn",
                 PickupEn = "For 3s after a hit: +10% attack speed, +6% move speed. Radiation +1.",
@@ -519,10 +519,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 1, ColorHex = "#9bf27a", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Jump, 0, 0.30f, 0, 0, 0),
-                    new Eff(EK.Jumps, 0, 1, 0, 0, 0),
-                    new Eff(EK.Res, 0, 1, 0, 0, 3),
-                    new Eff(EK.LandBlast, 0, 4, 12, 2, 0),
+                    new Eff(EffectKind.Jump, 0, 0.30f, 0, 0, 0),
+                    new Eff(EffectKind.Jumps, 0, 1, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 1, 0, 0, 3),
+                    new Eff(EffectKind.LandBlast, 0, 4, 12, 2, 0),
                 },
                 NameEn = "Skipjack",
                 PickupEn = "+30% jump height, +1 extra jump. Immune to fall and environmental damage. Landing: shockwave (400% dmg, 12 m). Radiation +1.",
@@ -539,8 +539,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f2902a", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Lifesteal, 0, 0.02f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.Lifesteal, 0, 0.02f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Meat Chunk",
                 PickupEn = "Heal 2% of damage dealt. +5% max HP. Radiation +1.",
@@ -557,8 +557,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#9df2c8", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitDebuff, 0, 0.12f, 3, 4, 0),
-                    new Eff(EK.Crit, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.12f, 3, 4, 0),
+                    new Eff(EffectKind.Crit, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Crystal Thorn",
                 PickupEn = "On hit: 12% chance to make the enemy bleed for 3s. +5% crit chance.",
@@ -575,9 +575,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#8df245", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Atk, 0, 0.25f, 0, 0, 0),
-                    new Eff(EK.HitDebuff, 0, 0.30f, 5, 5, 0),
-                    new Eff(EK.HealAmp, 0, -0.4f, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 0, 0.25f, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.30f, 5, 5, 0),
+                    new Eff(EffectKind.HealAmp, 0, -0.4f, 0, 0, 0),
                 },
                 NameEn = "Devil's Mushroom",
                 PickupEn = "+25% attack speed. On hit: 30% chance to poison the enemy for 5s. -40% healing received. Radiation +2.",
@@ -594,8 +594,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#f2cb9d", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetZap, 0, 0.4f, 1.8f, 0, 2),
-                    new Eff(EK.Armor, 0, 8, 0, 0, 0),
+                    new Eff(EffectKind.RetZap, 0, 0.4f, 1.8f, 0, 2),
+                    new Eff(EffectKind.Armor, 0, 8, 0, 0, 0),
                 },
                 NameEn = "Urchin",
                 PickupEn = "When hit: 40% chance to strike the attacker with lightning (180% dmg). +8 armor.",
@@ -612,8 +612,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 2, ColorHex = "#7df262", Tags = new[] { "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.RadStat, 0, 0.05f, 0.3f, 0, 3),
-                    new Eff(EK.RadStat, 0, 0.3f, 2, 0, 4),
+                    new Eff(EffectKind.RadStat, 0, 0.05f, 0.3f, 0, 3),
+                    new Eff(EffectKind.RadStat, 0, 0.3f, 2, 0, 4),
                 },
                 NameEn = "Mold",
                 PickupEn = "+5% damage per radiation point (max +30%). +0.3 HP/s regen per radiation point (max +2). Radiation +2.",
@@ -630,8 +630,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#8883f2", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Overheal, 0, 0.5f, 0, 0, 0),
-                    new Eff(EK.Regen, 0, 0.8f, 0, 0, 0),
+                    new Eff(EffectKind.Overheal, 0, 0.5f, 0, 0, 0),
+                    new Eff(EffectKind.Regen, 0, 0.8f, 0, 0, 0),
                 },
                 NameEn = "Ciliate",
                 PickupEn = "50% of overhealing becomes a barrier. +0.8 HP/s regen. Radiation +1.",
@@ -648,9 +648,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#e8f266", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Crit, 0, 0.15f, 0, 0, 0),
-                    new Eff(EK.HitDebuff, 0, 0.15f, 1.5f, 6, 0),
-                    new Eff(EK.HitZap, 0, 0.1f, 1.2f, 3, 20),
+                    new Eff(EffectKind.Crit, 0, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.15f, 1.5f, 6, 0),
+                    new Eff(EffectKind.HitZap, 0, 0.1f, 1.2f, 3, 20),
                 },
                 NameEn = "Glare",
                 PickupEn = "+15% crit chance. On hit: 15% chance to stun the enemy for 1.5s. On hit: 10% chance of chain lightning (120% dmg). Radiation +2.",
@@ -667,7 +667,7 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f29c00", Tags = new[] { "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.KillBuff, 0, 0.05f, 5, 5, 1),
+                    new Eff(EffectKind.KillBuff, 0, 0.05f, 5, 5, 1),
                 },
                 NameEn = "Chocolate Bar",
                 PickupEn = "Each kill: +5% move speed for 5s (up to 5x). Radiation +1.",
@@ -684,8 +684,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#9d5cf2", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseZap, 0, 5, 1.2f, 2, 22),
-                    new Eff(EK.Res, 0, 0.25f, 0, 0, 1),
+                    new Eff(EffectKind.PulseZap, 0, 5, 1.2f, 2, 22),
+                    new Eff(EffectKind.Res, 0, 0.25f, 0, 0, 1),
                 },
                 NameEn = "Harp",
                 PickupEn = "Every 5s: chain lightning at the nearest enemy (120% dmg). -25% bleed damage taken. Radiation +1.",
@@ -702,9 +702,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 1, ColorHex = "#99ddf2", Tags = new[] { "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dmg, 3, 0.25f, 0, 0, 0),
-                    new Eff(EK.Atk, 3, 0.10f, 0, 0, 0),
-                    new Eff(EK.Crit, 0, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Dmg, 3, 0.25f, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 3, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Crit, 0, 0.10f, 0, 0, 0),
                 },
                 NameEn = "Crest",
                 PickupEn = "Above 90% HP: +25% damage, +10% attack speed. +10% crit chance. Radiation +1.",
@@ -721,8 +721,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#9e87f2", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dr, 7, 0.10f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.Dr, 7, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Shell",
                 PickupEn = "For 3s after a hit: -10% damage taken. +5% max HP. Radiation +1.",
@@ -739,8 +739,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#99b1f2", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitDebuff, 0, 0.12f, 2, 1, 0),
-                    new Eff(EK.LowCloak, 0, 0.3f, 2, 40, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.12f, 2, 1, 0),
+                    new Eff(EffectKind.LowCloak, 0, 0.3f, 2, 40, 0),
                 },
                 NameEn = "Flash",
                 PickupEn = "On hit: 12% chance to cripple the enemy for 2s. Below 30% HP: invisible for 2s (once per 40s).",
@@ -757,8 +757,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#55cff2", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseBarrier, 0, 8, 0.04f, 0, 0),
-                    new Eff(EK.Regen, 0, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.PulseBarrier, 0, 8, 0.04f, 0, 0),
+                    new Eff(EffectKind.Regen, 0, 0.3f, 0, 0, 0),
                 },
                 NameEn = "Sapphire",
                 PickupEn = "Every 8s: barrier of 4% max HP. +0.3 HP/s regen. Radiation +1.",
@@ -775,8 +775,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#719ef2", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Crit, 0, 0.15f, 0, 0, 0),
-                    new Eff(EK.Luck, 0, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.Crit, 0, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Luck, 0, 0.3f, 0, 0, 0),
                 },
                 NameEn = "Moonlight",
                 PickupEn = "+15% crit chance, +0.3 luck. Radiation +1.",
@@ -793,9 +793,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#679af2", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.KillBlast, 0, 0.4f, 3, 9, 0),
-                    new Eff(EK.HitDebuff, 0, 0.2f, 4, 4, 0),
-                    new Eff(EK.Dmg, 0, 0.08f, 0, 0, 0),
+                    new Eff(EffectKind.KillBlast, 0, 0.4f, 3, 9, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.2f, 4, 4, 0),
+                    new Eff(EffectKind.Dmg, 0, 0.08f, 0, 0, 0),
                 },
                 NameEn = "Starfish",
                 PickupEn = "Kills: 40% chance that the enemy explodes (300% dmg). On hit: 20% chance to make the enemy bleed for 4s. +8% damage. Radiation +2.",
@@ -812,8 +812,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#89b9f2", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseDebuff, 0, 10, 12, 2.5f, 0),
-                    new Eff(EK.Armor, 0, 4, 0, 0, 0),
+                    new Eff(EffectKind.PulseDebuff, 0, 10, 12, 2.5f, 0),
+                    new Eff(EffectKind.Armor, 0, 4, 0, 0, 0),
                 },
                 NameEn = "Snowflake",
                 PickupEn = "Every 10s: enemies within 12 m are slowed. +4 armor.",
@@ -830,8 +830,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#97f2d8", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 12, 0, 0, 0),
-                    new Eff(EK.DrBig, 0, 0.25f, 0.25f, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 12, 0, 0, 0),
+                    new Eff(EffectKind.DrBig, 0, 0.25f, 0.25f, 0, 0),
                 },
                 NameEn = "Soul",
                 PickupEn = "+12 armor. Hits over 25% max HP deal 25% less.",
@@ -848,8 +848,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#9dcdf2", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitDebuff, 0, 0.12f, 2, 3, 0),
-                    new Eff(EK.Atk, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.12f, 2, 3, 0),
+                    new Eff(EffectKind.Atk, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Sparkler",
                 PickupEn = "On hit: 12% chance to ignite the enemy for 2s. +5% attack speed. Radiation +1.",
@@ -866,8 +866,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#f272dd", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.LowBlast, 0, 0.4f, 4, 14, 25),
-                    new Eff(EK.Hp, 0, 0.08f, 0, 0, 0),
+                    new Eff(EffectKind.LowBlast, 0, 0.4f, 4, 14, 25),
+                    new Eff(EffectKind.Hp, 0, 0.08f, 0, 0, 0),
                 },
                 NameEn = "Lantern",
                 PickupEn = "Below 40% HP: shockwave (400% dmg, 14 m, once per 25s). +8% max HP. Radiation +1.",
@@ -884,9 +884,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#a79df2", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.KillGold, 0, 4, 0, 0, 0),
-                    new Eff(EK.Armor, 0, 8, 0, 0, 0),
-                    new Eff(EK.Atk, 0, 0.06f, 0, 0, 0),
+                    new Eff(EffectKind.KillGold, 0, 4, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 8, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 0, 0.06f, 0, 0, 0),
                 },
                 NameEn = "Shop Class",
                 PickupEn = "Kills give $4. +8 armor, +6% attack speed.",
@@ -903,8 +903,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#84d2f2", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.KillBuff, 0, 0.04f, 5, 5, 0),
-                    new Eff(EK.Move, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.KillBuff, 0, 0.04f, 5, 5, 0),
+                    new Eff(EffectKind.Move, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Rat King",
                 PickupEn = "Each kill: +4% attack speed for 5s (up to 5x). +5% move speed. Radiation +1.",
@@ -921,8 +921,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#f29b56", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dmg, 0, 0.18f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, -0.1f, 0, 0, 0),
+                    new Eff(EffectKind.Dmg, 0, 0.18f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, -0.1f, 0, 0, 0),
                 },
                 NameEn = "Flaw",
                 PickupEn = "+18% damage, -10% max HP. Radiation +1.",
@@ -939,8 +939,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#87f2ab", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Move, 4, 0.10f, 0, 0, 0),
-                    new Eff(EK.JumpBarrier, 0, 0.03f, 2, 0, 0),
+                    new Eff(EffectKind.Move, 4, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.JumpBarrier, 0, 0.03f, 2, 0, 0),
                 },
                 NameEn = "Spinner",
                 PickupEn = "Sprinting: +10% move speed. Jumping: barrier of 3% max HP. Radiation +1.",
@@ -957,9 +957,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 1, ColorHex = "#92f265", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Regen, 1, 2.5f, 0, 0, 0),
-                    new Eff(EK.PulseHeal, 0, 4, 0.03f, 0, 0),
-                    new Eff(EK.Low, 0, 0.4f, 40, 0.2f, 0.3f),
+                    new Eff(EffectKind.Regen, 1, 2.5f, 0, 0, 0),
+                    new Eff(EffectKind.PulseHeal, 0, 4, 0.03f, 0, 0),
+                    new Eff(EffectKind.Low, 0, 0.4f, 40, 0.2f, 0.3f),
                 },
                 NameEn = "Petal",
                 PickupEn = "Unhurt for 5s: +2.5 HP/s regen. Every 4s: heal 3% max HP. Below 40% HP: barrier of 20% max HP and heal 30% (once per 40s). Radiation +1.",
@@ -976,10 +976,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#f27d47", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseDebuff, 0, 4, 12, 3, 3),
-                    new Eff(EK.HitDebuff, 0, 0.3f, 4, 3, 0),
-                    new Eff(EK.Res, 0, 0.7f, 0, 0, 0),
-                    new Eff(EK.Dmg, 0, 0.1f, 0, 0, 0),
+                    new Eff(EffectKind.PulseDebuff, 0, 4, 12, 3, 3),
+                    new Eff(EffectKind.HitDebuff, 0, 0.3f, 4, 3, 0),
+                    new Eff(EffectKind.Res, 0, 0.7f, 0, 0, 0),
+                    new Eff(EffectKind.Dmg, 0, 0.1f, 0, 0, 0),
                 },
                 NameEn = "Torch",
                 PickupEn = "Every 4s: enemies within 12 m are set on fire. On hit: 30% chance to ignite the enemy for 4s. -70% burn damage taken. +10% damage. Radiation +2.",
@@ -996,9 +996,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#f24e00", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dr, 0, 0.15f, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.10f, 0, 0, 0),
-                    new Eff(EK.HealAmp, 0, -0.2f, 0, 0, 0),
+                    new Eff(EffectKind.Dr, 0, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.HealAmp, 0, -0.2f, 0, 0, 0),
                 },
                 NameEn = "Dead Sponge",
                 PickupEn = "-15% damage taken. +10% max HP. -20% healing received.",
@@ -1015,8 +1015,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#f24f17", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseHeal, 0, 5, 0.01f, 0, 0),
-                    new Eff(EK.RadPurge, 0, 8, 1.5f, 0, 0),
+                    new Eff(EffectKind.PulseHeal, 0, 5, 0.01f, 0, 0),
+                    new Eff(EffectKind.RadPurge, 0, 8, 1.5f, 0, 0),
                 },
                 NameEn = "Droplets",
                 PickupEn = "Every 5s: heal 1% max HP. Every 8s: washes out 1.5 radiation.",
@@ -1033,8 +1033,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f26335", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Crit, 0, 0.06f, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.2f, 0, 0, 0),
+                    new Eff(EffectKind.Crit, 0, 0.06f, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.2f, 0, 0, 0),
                 },
                 NameEn = "Eye",
                 PickupEn = "+6% crit chance. -20% burn damage taken. Radiation +1.",
@@ -1051,8 +1051,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f23e1a", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitBlast, 0, 0.06f, 1.5f, 6, 0),
-                    new Eff(EK.Res, 0, 0.25f, 0, 0, 0),
+                    new Eff(EffectKind.HitBlast, 0, 0.06f, 1.5f, 6, 0),
+                    new Eff(EffectKind.Res, 0, 0.25f, 0, 0, 0),
                 },
                 NameEn = "Fireball",
                 PickupEn = "On hit: 6% chance to explode (150% dmg). -25% burn damage taken. Radiation +1.",
@@ -1069,9 +1069,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#f27685", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitDebuff, 0, 0.3f, 4, 3, 0),
-                    new Eff(EK.KillBlast, 0, 0.3f, 2.5f, 8, 0),
-                    new Eff(EK.KillHeal, 0, 0.02f, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.3f, 4, 3, 0),
+                    new Eff(EffectKind.KillBlast, 0, 0.3f, 2.5f, 8, 0),
+                    new Eff(EffectKind.KillHeal, 0, 0.02f, 0, 0, 0),
                 },
                 NameEn = "Meat Lighter",
                 PickupEn = "On hit: 30% chance to ignite the enemy for 4s. Kills: 30% chance that the enemy explodes (250% dmg). Kills heal 2% max HP. Radiation +2.",
@@ -1088,9 +1088,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 2, ColorHex = "#f28f16", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetDebuff, 0, 0.6f, 4, 3, 0),
-                    new Eff(EK.Res, 0, 0.6f, 0, 0, 0),
-                    new Eff(EK.Armor, 0, 8, 0, 0, 0),
+                    new Eff(EffectKind.RetDebuff, 0, 0.6f, 4, 3, 0),
+                    new Eff(EffectKind.Res, 0, 0.6f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 8, 0, 0, 0),
                 },
                 NameEn = "Magma",
                 PickupEn = "When hit: 60% chance to ignite the attacker for 4s. -60% burn damage taken. +8 armor. Radiation +2.",
@@ -1107,8 +1107,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#f25943", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Low, 0, 0.35f, 40, 0.25f, 0.25f),
-                    new Eff(EK.Hp, 0, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Low, 0, 0.35f, 40, 0.25f, 0.25f),
+                    new Eff(EffectKind.Hp, 0, 0.10f, 0, 0, 0),
                 },
                 NameEn = "Mama's Beads",
                 PickupEn = "Below 35% HP: barrier of 25% max HP and heal 25% (once per 40s). +10% max HP.",
@@ -1125,8 +1125,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 2, ColorHex = "#f2626d", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitBlast, 0, 0.12f, 2, 7, 0),
-                    new Eff(EK.Res, 0, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.HitBlast, 0, 0.12f, 2, 7, 0),
+                    new Eff(EffectKind.Res, 0, 0.3f, 0, 0, 0),
                 },
                 NameEn = "Plasma",
                 PickupEn = "On hit: 12% chance to explode (200% dmg). -30% burn damage taken. Radiation +2.",
@@ -1143,8 +1143,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#f2a969", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Overheal, 0, 0.4f, 0, 0, 0),
-                    new Eff(EK.Regen, 0, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.Overheal, 0, 0.4f, 0, 0, 0),
+                    new Eff(EffectKind.Regen, 0, 0.3f, 0, 0, 0),
                 },
                 NameEn = "Lyre",
                 PickupEn = "40% of overhealing becomes a barrier. +0.3 HP/s regen.",
@@ -1161,8 +1161,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#f29313", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Hp, 0, 0.12f, 0, 0, 0),
-                    new Eff(EK.Atk, 0, 0.06f, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.12f, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 0, 0.06f, 0, 0, 0),
                 },
                 NameEn = "Steak",
                 PickupEn = "+12% max HP, +6% attack speed.",
@@ -1179,8 +1179,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f2a37f", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 8, 0, 0, 0),
-                    new Eff(EK.Dr, 2, 0.08f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 8, 0, 0, 0),
+                    new Eff(EffectKind.Dr, 2, 0.08f, 0, 0, 0),
                 },
                 NameEn = "Stone Blood",
                 PickupEn = "+8 armor. Below 50% HP: -8% damage taken. Radiation +1.",
@@ -1197,10 +1197,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 1, ColorHex = "#f29850", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Regen, 1, 3, 0, 0, 0),
-                    new Eff(EK.Hp, 0, 0.20f, 0, 0, 0),
-                    new Eff(EK.StageBarrier, 0, 0.20f, 0, 0, 0),
-                    new Eff(EK.PulseHeal, 0, 6, 0.03f, 0, 0),
+                    new Eff(EffectKind.Regen, 1, 3, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.20f, 0, 0, 0),
+                    new Eff(EffectKind.StageBarrier, 0, 0.20f, 0, 0, 0),
+                    new Eff(EffectKind.PulseHeal, 0, 6, 0.03f, 0, 0),
                 },
                 NameEn = "Flower Bud",
                 PickupEn = "Unhurt for 5s: +3 HP/s regen. +20% max HP. Stage start: barrier of 20% max HP. Every 6s: heal 3% max HP. Radiation +1.",
@@ -1217,8 +1217,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#f27809", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Luck, 0, 0.4f, 0, 0, 0),
-                    new Eff(EK.HitGold, 0, 0.1f, 3, 0, 0),
+                    new Eff(EffectKind.Luck, 0, 0.4f, 0, 0, 0),
+                    new Eff(EffectKind.HitGold, 0, 0.1f, 3, 0, 0),
                 },
                 NameEn = "Goldfish",
                 PickupEn = "+0.4 luck. On hit: 10% chance to gain $3. Radiation +1.",
@@ -1235,8 +1235,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#91bdf2", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dmg, 3, 0.15f, 0, 0, 0),
-                    new Eff(EK.Armor, 0, 12, 0, 0, 0),
+                    new Eff(EffectKind.Dmg, 3, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 12, 0, 0, 0),
                 },
                 NameEn = "Crown",
                 PickupEn = "Above 90% HP: +15% damage. +12 armor. Radiation +1.",
@@ -1253,8 +1253,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#9de4f2", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 6, 0, 0, 0),
-                    new Eff(EK.PulsePull, 0, 10, 10, 5, 0),
+                    new Eff(EffectKind.Armor, 0, 6, 0, 0, 0),
+                    new Eff(EffectKind.PulsePull, 0, 10, 10, 5, 0),
                 },
                 NameEn = "Gravi",
                 PickupEn = "+6 armor. Every 10s: pulls enemies within 10 m toward you. Radiation +1.",
@@ -1271,8 +1271,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 0, ColorHex = "#f2ae64", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetDebuff, 0, 0.3f, 2.5f, 6, 4),
-                    new Eff(EK.Armor, 0, 6, 0, 0, 0),
+                    new Eff(EffectKind.RetDebuff, 0, 0.3f, 2.5f, 6, 4),
+                    new Eff(EffectKind.Armor, 0, 6, 0, 0, 0),
                 },
                 NameEn = "Flytrap",
                 PickupEn = "When hit: 30% chance to stun the attacker for 2.5s. +6 armor.",
@@ -1289,8 +1289,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f28d5d", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseDebuff, 0, 10, 12, 2.5f, 2),
-                    new Eff(EK.Regen, 0, 0.4f, 0, 0, 0),
+                    new Eff(EffectKind.PulseDebuff, 0, 10, 12, 2.5f, 2),
+                    new Eff(EffectKind.Regen, 0, 0.4f, 0, 0, 0),
                 },
                 NameEn = "Jellyfish",
                 PickupEn = "Every 10s: enemies within 12 m are weakened. +0.4 HP/s regen. Radiation +1.",
@@ -1307,9 +1307,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 2, ColorHex = "#f29700", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulseBlast, 0, 5, 3.5f, 14, 0),
-                    new Eff(EK.Dmg, 0, 0.1f, 0, 0, 0),
-                    new Eff(EK.Move, 1, 0.1f, 0, 0, 0),
+                    new Eff(EffectKind.PulseBlast, 0, 5, 3.5f, 14, 0),
+                    new Eff(EffectKind.Dmg, 0, 0.1f, 0, 0, 0),
+                    new Eff(EffectKind.Move, 1, 0.1f, 0, 0, 0),
                 },
                 NameEn = "Night Star",
                 PickupEn = "Every 5s: damages nearby enemies (350% dmg, 14 m). +10% damage, +10% move speed. Radiation +2.",
@@ -1326,8 +1326,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#f2e37f", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 4, 0, 0, 0),
-                    new Eff(EK.Res, 0, 0.3f, 0, 0, 3),
+                    new Eff(EffectKind.Armor, 0, 4, 0, 0, 0),
+                    new Eff(EffectKind.Res, 0, 0.3f, 0, 0, 3),
                 },
                 NameEn = "Pebble",
                 PickupEn = "+4 armor. -30% fall and environmental damage taken.",
@@ -1344,8 +1344,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier3, Rad = 1, ColorHex = "#f28f56", Tags = new[] { "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Luck, 0, 1, 0, 0, 0),
-                    new Eff(EK.Crit, 0, 0.15f, 0, 0, 0),
+                    new Eff(EffectKind.Luck, 0, 1, 0, 0, 0),
+                    new Eff(EffectKind.Crit, 0, 0.15f, 0, 0, 0),
                 },
                 NameEn = "Magic Cube",
                 PickupEn = "+1 luck, +15% crit chance. Radiation +1.",
@@ -1362,8 +1362,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 1, ColorHex = "#f28a6b", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Armor, 0, 12, 0, 0, 0),
-                    new Eff(EK.Dr, 7, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 12, 0, 0, 0),
+                    new Eff(EffectKind.Dr, 7, 0.10f, 0, 0, 0),
                 },
                 NameEn = "Broken Rock",
                 PickupEn = "+12 armor. For 3s after a hit: -10% damage taken. Radiation +1.",
@@ -1380,8 +1380,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f2c375", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.PulsePull, 0, 10, 8, -6, 0),
-                    new Eff(EK.Armor, 0, 4, 0, 0, 0),
+                    new Eff(EffectKind.PulsePull, 0, 10, 8, -6, 0),
+                    new Eff(EffectKind.Armor, 0, 4, 0, 0, 0),
                 },
                 NameEn = "Whirlwind",
                 PickupEn = "Every 10s: throws enemies within 8 m away. +4 armor. Radiation +1.",
@@ -1398,8 +1398,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier2, Rad = 2, ColorHex = "#9df2cf", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Jump, 0, 0.3f, 0, 0, 0),
-                    new Eff(EK.Jumps, 0, 1, 0, 0, 0),
+                    new Eff(EffectKind.Jump, 0, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.Jumps, 0, 1, 0, 0, 0),
                 },
                 NameEn = "Spring",
                 PickupEn = "+30% jump height, +1 extra jump. Radiation +2.",
@@ -1416,8 +1416,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#d9f29b", Tags = new[] { "Healing" },
                 Fx = new[]
                 {
-                    new Eff(EK.Hp, 0, 0.10f, 0, 0, 0),
-                    new Eff(EK.Armor, 0, 3, 0, 0, 0),
+                    new Eff(EffectKind.Hp, 0, 0.10f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 3, 0, 0, 0),
                 },
                 NameEn = "Stone Heart",
                 PickupEn = "+10% max HP, +3 armor.",
@@ -1434,8 +1434,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 0, ColorHex = "#f2a343", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.HitDebuff, 0, 0.15f, 2.5f, 0, 0),
-                    new Eff(EK.Armor, 0, 3, 0, 0, 0),
+                    new Eff(EffectKind.HitDebuff, 0, 0.15f, 2.5f, 0, 0),
+                    new Eff(EffectKind.Armor, 0, 3, 0, 0, 0),
                 },
                 NameEn = "Rosin",
                 PickupEn = "On hit: 15% chance to slow the enemy for 2.5s. +3 armor.",
@@ -1452,8 +1452,8 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Tier1, Rad = 1, ColorHex = "#f2754d", Tags = new[] { "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dodge, 0, 0.08f, 4, 0, 0),
-                    new Eff(EK.Move, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.Dodge, 0, 0.08f, 4, 0, 0),
+                    new Eff(EffectKind.Move, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Wrenched",
                 PickupEn = "8% chance to dodge a hit (once per 4s). +5% move speed. Radiation +1.",
@@ -1470,10 +1470,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Boss, Rad = 0, ColorHex = "#f24a2d", Tags = new[] { "Healing", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.Dr, 5, 0.3f, 0, 0, 0),
-                    new Eff(EK.Armor, 5, 30, 0, 0, 0),
-                    new Eff(EK.Regen, 5, 2.5f, 0, 0, 0),
-                    new Eff(EK.Move, 0, 0.12f, 0, 0, 0),
+                    new Eff(EffectKind.Dr, 5, 0.3f, 0, 0, 0),
+                    new Eff(EffectKind.Armor, 5, 30, 0, 0, 0),
+                    new Eff(EffectKind.Regen, 5, 2.5f, 0, 0, 0),
+                    new Eff(EffectKind.Move, 0, 0.12f, 0, 0, 0),
                 },
                 NameEn = "Weird Ball",
                 PickupEn = "Standing still: -30% damage taken, +30 armor, +2.5 HP/s regen. +12% move speed.",
@@ -1490,9 +1490,9 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Boss, Rad = 0, ColorHex = "#a9bccd", Tags = new[] { "Healing", "Damage", "Utility" },
                 Fx = new[]
                 {
-                    new Eff(EK.RetZap, 0, 1, 4, 2, 1.5f),
-                    new Eff(EK.Dodge, 0, 0.15f, 5, 0, 0),
-                    new Eff(EK.DrBig, 0, 0.40f, 0.2f, 0, 0),
+                    new Eff(EffectKind.RetZap, 0, 1, 4, 2, 1.5f),
+                    new Eff(EffectKind.Dodge, 0, 0.15f, 5, 0, 0),
+                    new Eff(EffectKind.DrBig, 0, 0.40f, 0.2f, 0, 0),
                 },
                 NameEn = "Weird Mirror",
                 PickupEn = "When hit: strikes the attacker with lightning (400% dmg, once per 1.5s). 15% chance to dodge a hit (once per 5s). Hits over 20% max HP deal 40% less.",
@@ -1509,10 +1509,10 @@ namespace ZoneArtifacts
                 Tier = ItemTier.Boss, Rad = 2, ColorHex = "#f2887b", Tags = new[] { "Healing", "Damage" },
                 Fx = new[]
                 {
-                    new Eff(EK.CheatDeath, 0, 150, 0.6f, 3, 0),
-                    new Eff(EK.Dmg, 2, 0.30f, 0, 0, 0),
-                    new Eff(EK.Atk, 2, 0.25f, 0, 0, 0),
-                    new Eff(EK.Lifesteal, 0, 0.05f, 0, 0, 0),
+                    new Eff(EffectKind.CheatDeath, 0, 150, 0.6f, 3, 0),
+                    new Eff(EffectKind.Dmg, 2, 0.30f, 0, 0, 0),
+                    new Eff(EffectKind.Atk, 2, 0.25f, 0, 0, 0),
+                    new Eff(EffectKind.Lifesteal, 0, 0.05f, 0, 0, 0),
                 },
                 NameEn = "Heart of a Shadow Chimera",
                 PickupEn = "Survive a lethal hit (once per 150s): heal 60%, invulnerable 3s. Below 50% HP: +30% damage, +25% attack speed. Heal 5% of damage dealt. Radiation +2.",
