@@ -96,12 +96,12 @@ namespace ZoneArtifacts
 
         private readonly List<Owned> _scratch = new List<Owned>();
         /// <summary>
-        /// Six slots per spec.
+        /// Engine.Slots entries per spec.
         /// </summary>
-        internal readonly float[] Cooldowns = new float[Specs.All.Length * 6];
-        internal readonly float[] Timers = new float[Specs.All.Length * 6];
-        internal readonly float[] StackTimers = new float[Specs.All.Length * 6];
-        internal readonly int[] Stacks = new int[Specs.All.Length * 6];
+        internal readonly float[] Cooldowns = new float[Specs.All.Length * Engine.Slots];
+        internal readonly float[] Timers = new float[Specs.All.Length * Engine.Slots];
+        internal readonly float[] StackTimers = new float[Specs.All.Length * Engine.Slots];
+        internal readonly int[] Stacks = new int[Specs.All.Length * Engine.Slots];
 
         private float _tThunder, _tHeart, _tBlack, _bubbleCd, _staticCd;
 
@@ -114,7 +114,7 @@ namespace ZoneArtifacts
 
         public bool IsCalm { get { return (Flags & 2) != 0; } }
         public bool StaticReady { get { return _staticCd <= 0f; } }
-        public void StaticUsed() { _staticCd = 1.5f; }
+        public void StaticUsed() { _staticCd = Tuning.static_cd; }
         public void MarkHit() { _lastHitTime = Time.time; }
 
         private void Awake()
@@ -193,7 +193,7 @@ namespace ZoneArtifacts
 
             float since = now - _lastHitTime;
             int f = 1;
-            if (since >= 5f) f |= 2;                                             // calm
+            if (since >= Engine.CalmSeconds) f |= 2;                             // calm
             if (hc.combinedHealthFraction < 0.5f) f |= 4;                        // low health
             if (hc.fullHealth > 0f && hc.health > hc.fullHealth * 0.9f) f |= 8;  // near full
             if (_body.isSprinting) f |= 16;                                      // sprinting
@@ -210,7 +210,7 @@ namespace ZoneArtifacts
                 if (!motor.isGrounded) f |= 64;                                  // airborne
             }
             else f |= 32;
-            if (since < 3f) f |= 128;                                            // in combat
+            if (since < Engine.HurtSeconds) f |= 128;                            // in combat
             if (hc.barrier > 0.5f) f |= 256;                                     // has barrier
 
             int changed = (f ^ Flags) & StatMask;
@@ -271,7 +271,7 @@ namespace ZoneArtifacts
         {
             // The dose restarts at 0.6 per carried sickness item: with 10 items it resumes at 6,
             // so the next tick removes 4 unless the target is higher.
-            Dose = ArtifactEffects.CountStacks(_body, ZId.RadiationSickness) * 0.6f;
+            Dose = ArtifactEffects.CountStacks(_body, ZId.RadiationSickness) * (1f - Tuning.RadStagePurge);
             Engine.OnStage(this, _body, hc);
         }
 

@@ -22,80 +22,80 @@ namespace ZoneArtifacts
 
 		private static void OnStats(CharacterBody body, RecalculateStatsAPI.StatHookEventArgs args)
 		{
-			if (!(bool)body || !(bool)body.inventory) return;
+			if (!body || !body.inventory) return;
 			// Refresh runs on every stat recalculation, before any controller state is read.
 			ZoneController controller = EnsureController(body);
-			if (!(bool)controller) return;
+			if (!controller) return;
 			controller.Refresh();
 			// Regen bonuses grow 20% per level past the first: level 1 gives 1, level 6 gives 2.
-			float levelScale = 1f + 0.2f * Mathf.Max(0f, (float)body.level - 1f);
+			float levelScale = 1f + 0.2f * Mathf.Max(0f, body.level - 1f);
 			float healthPenalty = 0f;
 			int count;
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Battery)) > 0)
 			{
-				args.moveSpeedMultAdd += 0.08f * (float)count;
+				args.moveSpeedMultAdd += Tuning.battery_move * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Crystal)) > 0)
 			{
-				args.armorAdd += 6f * (float)count;
+				args.armorAdd += Tuning.crystal_armor * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Cavity)) > 0)
 			{
-				args.healthMultAdd += 0.08f * (float)count;
-				args.baseRegenAdd += 0.5f * (float)count * levelScale;
+				args.healthMultAdd += Tuning.cavity_hp * count;
+				args.baseRegenAdd += Tuning.cavity_regen * count * levelScale;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Frost)) > 0)
 			{
-				args.armorAdd += 5f * (float)count;
+				args.armorAdd += Tuning.frost_armor * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Static)) > 0)
 			{
-				args.armorAdd += 10f * (float)count;
+				args.armorAdd += Tuning.static_armor * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Heart)) > 0)
 			{
-				args.baseRegenAdd += 0.8f * (float)count * levelScale;
+				args.baseRegenAdd += Tuning.heart_regen * count * levelScale;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Sun)) > 0)
 			{
-				args.healthMultAdd += 0.1f * (float)count;
-				args.baseRegenAdd += 1f * (float)count * levelScale;
+				args.healthMultAdd += Tuning.sun_hp * count;
+				args.baseRegenAdd += Tuning.sun_regen * count * levelScale;
 				if (controller.IsCalm)
 				{
-					args.baseRegenAdd += 2f * (float)count * levelScale;
+					args.baseRegenAdd += Tuning.sun_bonus_regen * count * levelScale;
 				}
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Thunderberry)) > 0)
 			{
-				args.moveSpeedMultAdd += 0.25f * (float)count;
+				args.moveSpeedMultAdd += Tuning.thunderberry_move * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Compass)) > 0)
 			{
-				args.armorAdd += 30f * (float)count;
+				args.armorAdd += Tuning.compass_armor * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Hypercube)) > 0)
 			{
-				args.healthMultAdd += 0.15f * (float)count;
+				args.healthMultAdd += Tuning.hypercube_hp * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Bubblegum)) > 0)
 			{
-				args.armorAdd += 45f * (float)count;
-				args.moveSpeedReductionMultAdd += 0.12f * (float)count;
+				args.armorAdd += Tuning.bubblegum_armor * count;
+				args.moveSpeedReductionMultAdd += Tuning.bubblegum_move_pen * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.Firebird)) > 0)
 			{
-				args.baseRegenAdd += 1.4f * (float)count * levelScale;
+				args.baseRegenAdd += Tuning.firebird_regen * count * levelScale;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.BlackHole)) > 0)
 			{
-				args.armorAdd += 25f * (float)count;
-				args.attackSpeedMultAdd += 0.1f * (float)count;
+				args.armorAdd += Tuning.black_hole_armor * count;
+				args.attackSpeedMultAdd += Tuning.black_hole_atk * count;
 			}
 			if ((count = ArtifactEffects.CountStacks(body, ZId.EyeOfStorm)) > 0)
 			{
-				args.moveSpeedMultAdd += 0.2f * (float)count;
-				args.jumpPowerMultAdd += 0.1f * (float)count;
-				healthPenalty += ArtifactEffects.Red(count, 0.15f);
+				args.moveSpeedMultAdd += Tuning.eye_of_storm_move * count;
+				args.jumpPowerMultAdd += Tuning.eye_of_storm_jump * count;
+				healthPenalty += ArtifactEffects.Red(count, Tuning.eye_of_storm_hp_pen);
 			}
 			// An unbound config entry counts as radiation on.
 			bool radiationOn = ZoneArtifactsPlugin.RadiationEnabled == null || ZoneArtifactsPlugin.RadiationEnabled.Value;
@@ -107,7 +107,7 @@ namespace ZoneArtifacts
 			int sickness = ArtifactEffects.CountStacks(body, ZId.RadiationSickness);
 			if (sickness > 0)
 			{
-				float curse = Mathf.Min(0.9f, (float)sickness * 0.01f);
+				float curse = Mathf.Min(0.9f, sickness * 0.01f);
 				// The added curse is c / (1 − c) so that dividing by 1 plus it leaves exactly 1 −
 				// c of the pool. For example, 20 stacks give c = 0.2, add 0.25, and 1 / 1.25 =
 				// 0.8. The 0.9 cap keeps the denominator at 0.1 or more.
@@ -118,12 +118,12 @@ namespace ZoneArtifacts
 				if (shards > 0 && ArtifactEffects.CountStacks(body, ZId.LiquidRock) > 0)
 				{
 					// Only the first 6 shards count.
-					args.baseRegenAdd += 0.4f * Mathf.Min((float)shards, 6f) * levelScale;
+					args.baseRegenAdd += Tuning.liquid_rock_surplus_regen * Mathf.Min(shards, Tuning.liquid_rock_surplus_cap) * levelScale;
 				}
 				if (ArtifactEffects.CountStacks(body, ZId.HeartOfChornobyl) > 0 && controller.Net > 0)
 				{
 					// 3% per net point, reaching the 1.5 cap at 50.
-					args.damageMultAdd += Mathf.Min(1.5f, 0.03f * (float)controller.Net);
+					args.damageMultAdd += Mathf.Min(Tuning.heart_of_chornobyl_dmg_cap, Tuning.heart_of_chornobyl_dmg_per_rad * controller.Net);
 				}
 			}
 			if (healthPenalty > 0f)
@@ -153,7 +153,7 @@ namespace ZoneArtifacts
 					}
 					else
 					{
-						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Crystal), 0.25f);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Crystal), Tuning.crystal_burn_res);
 					}
 					break;
 				case DotKind.Bleed:
@@ -163,8 +163,8 @@ namespace ZoneArtifacts
 					}
 					else
 					{
-						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Cavity), 0.3f);
-						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Bubblegum), 0.45f);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Cavity), Tuning.cavity_bleed_res);
+						mult *= 1f - ArtifactEffects.Red(ArtifactEffects.CountStacks(body, ZId.Bubblegum), Tuning.bubblegum_bleed_res);
 					}
 					break;
 				case DotKind.Chem:
@@ -179,13 +179,13 @@ namespace ZoneArtifacts
 			{
 				int compassCount = ArtifactEffects.CountStacks(body, ZId.Compass);
 				// This applies only to single hits of at least 20% of full health.
-				if (compassCount > 0 && di.damage >= self.fullHealth * 0.2f)
+				if (compassCount > 0 && di.damage >= self.fullHealth * Tuning.compass_big_hit)
 				{
-					mult *= 1f - ArtifactEffects.Red(compassCount, 0.4f);
+					mult *= 1f - ArtifactEffects.Red(compassCount, Tuning.compass_big_res);
 				}
 			}
 			// The engine can veto a hit that the items left standing.
-			if (mult > 0f && (bool)controller && !Engine.BeforeDamage(self, body, controller, di, ref mult))
+			if (mult > 0f && controller && !Engine.BeforeDamage(self, body, controller, di, ref mult))
 			{
 				mult = 0f;
 			}
@@ -212,7 +212,7 @@ namespace ZoneArtifacts
 				return;
 			}
 			ZoneController controller = body.GetComponent<ZoneController>();
-			if ((bool)controller)
+			if (controller)
 			{
 				controller.MarkHit();
 			}
@@ -223,11 +223,11 @@ namespace ZoneArtifacts
 			{
 				attacker = null;
 			}
-			if ((bool)attacker && (bool)attacker.teamComponent && (bool)body.teamComponent && attacker.teamComponent.teamIndex == body.teamComponent.teamIndex)
+			if (attacker && attacker.teamComponent && body.teamComponent && attacker.teamComponent.teamIndex == body.teamComponent.teamIndex)
 			{
 				attacker = null;
 			}
-			if ((bool)controller)
+			if (controller)
 			{
 				Engine.AfterDamage(self, body, controller, di, attacker);
 			}
@@ -237,15 +237,15 @@ namespace ZoneArtifacts
 			}
 			if (ArtifactEffects.CountStacks(body, ZId.Bubblegum) > 0)
 			{
-				attacker.AddTimedBuff(RoR2Content.Buffs.Slow60, 2f);
+				attacker.AddTimedBuff(RoR2Content.Buffs.Slow60, Tuning.bubblegum_slow);
 			}
 			int staticCount = ArtifactEffects.CountStacks(body, ZId.Static);
 			// Zaps need a living holder and a ready charge. Each stack adds 25%, so 4 stacks
 			// always roll.
-			if (staticCount > 0 && (bool)controller && controller.StaticReady && self.alive && ArtifactEffects.Roll(0.25f * (float)staticCount, body))
+			if (staticCount > 0 && controller && controller.StaticReady && self.alive && ArtifactEffects.Roll(Tuning.static_chance * staticCount, body))
 			{
 				controller.StaticUsed();
-				ArtifactEffects.Zap(body, attacker, 1.5f, 3, 20f);
+				ArtifactEffects.Zap(body, attacker, Tuning.static_dmg, (int)Tuning.static_bounces, Tuning.static_range);
 			}
 		}
 
@@ -253,7 +253,7 @@ namespace ZoneArtifacts
 		{
 			CharacterBody body = ((self != null) ? self.body : null);
 			ZoneController zoneController = null;
-			if ((bool)body && (bool)body.inventory)
+			if (body && body.inventory)
 			{
 				zoneController = body.GetComponent<ZoneController>();
 				float mult = 1f;
@@ -261,9 +261,9 @@ namespace ZoneArtifacts
 				// still runs and is told of the flag.
 				if (!ArtifactEffects.SkipHealBonus)
 				{
-					mult += 0.12f * (float)ArtifactEffects.CountStacks(body, ZId.Frost) + 0.12f * (float)ArtifactEffects.CountStacks(body, ZId.Heart) + 0.25f * (float)ArtifactEffects.CountStacks(body, ZId.Firebird);
+					mult += Tuning.frost_heal * ArtifactEffects.CountStacks(body, ZId.Frost) + Tuning.heart_heal * ArtifactEffects.CountStacks(body, ZId.Heart) + Tuning.firebird_heal * ArtifactEffects.CountStacks(body, ZId.Firebird);
 				}
-				if ((bool)zoneController)
+				if (zoneController)
 				{
 					mult *= Engine.HealMult(zoneController, ArtifactEffects.SkipHealBonus);
 				}
@@ -272,7 +272,7 @@ namespace ZoneArtifacts
 			float healed = orig(self, amount, procChainMask, nonRegen);
 			// Healing that was asked for but not applied is passed on as overheal, measured after
 			// the multipliers.
-			if ((bool)zoneController && amount > healed)
+			if (zoneController && amount > healed)
 			{
 				Engine.Overheal(self, zoneController, amount - healed);
 			}
@@ -290,27 +290,27 @@ namespace ZoneArtifacts
 			CharacterBody victimBody = report.victimBody;
 			// DoT ticks, zero-proc hits, self hits and same-team hits never trigger on-hit
 			// effects.
-			if (damageInfo == null || !attackerBody || !victimBody || attackerBody == victimBody || !attackerBody.inventory || damageInfo.procCoefficient <= 0f || damageInfo.dotIndex != DotController.DotIndex.None || (bool)attackerBody.teamComponent && (bool)victimBody.teamComponent && attackerBody.teamComponent.teamIndex == victimBody.teamComponent.teamIndex)
+			if (damageInfo == null || !attackerBody || !victimBody || attackerBody == victimBody || !attackerBody.inventory || damageInfo.procCoefficient <= 0f || damageInfo.dotIndex != DotController.DotIndex.None || attackerBody.teamComponent && victimBody.teamComponent && attackerBody.teamComponent.teamIndex == victimBody.teamComponent.teamIndex)
 			{
 				return;
 			}
 			float proc = damageInfo.procCoefficient;
 			int count;
 			// Chances scale with proc coefficient: 2 stacks at 0.5 give 7%.
-			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Battery)) > 0 && ArtifactEffects.Roll(0.07f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Battery)) > 0 && ArtifactEffects.Roll(Tuning.battery_chance * count * proc, attackerBody))
 			{
-				ArtifactEffects.Zap(attackerBody, victimBody, 0.6f, 2, 18f);
+				ArtifactEffects.Zap(attackerBody, victimBody, Tuning.battery_dmg, (int)Tuning.battery_bounces, Tuning.battery_range);
 			}
-			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Frost)) > 0 && ArtifactEffects.Roll(0.15f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Frost)) > 0 && ArtifactEffects.Roll(Tuning.frost_chance * count * proc, attackerBody))
 			{
-				victimBody.AddTimedBuff(RoR2Content.Buffs.Slow60, 3f);
+				victimBody.AddTimedBuff(RoR2Content.Buffs.Slow60, Tuning.frost_slow);
 			}
-			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Firebird)) > 0 && ArtifactEffects.Roll(0.15f * (float)count * proc, attackerBody))
+			if ((count = ArtifactEffects.CountStacks(attackerBody, ZId.Firebird)) > 0 && ArtifactEffects.Roll(Tuning.firebird_ignite * count * proc, attackerBody))
 			{
-				ArtifactEffects.Ignite(attackerBody, victimBody, 4f);
+				ArtifactEffects.Ignite(attackerBody, victimBody, Tuning.firebird_burn_dur);
 			}
 			ZoneController controller = attackerBody.GetComponent<ZoneController>();
-			if ((bool)controller)
+			if (controller)
 			{
 				Engine.OnHit(controller, attackerBody, victimBody, report.damageDealt, proc);
 			}
@@ -331,14 +331,14 @@ namespace ZoneArtifacts
 			}
 			HealthComponent healthComponent = attackerBody.healthComponent;
 			// A dead attacker gets no kill rewards.
-			if ((bool)healthComponent && healthComponent.alive)
+			if (healthComponent && healthComponent.alive)
 			{
-				if (ArtifactEffects.CountStacks(attackerBody, ZId.Firebird) > 0 && (bool)victimBody && victimBody.HasBuff(RoR2Content.Buffs.OnFire))
+				if (ArtifactEffects.CountStacks(attackerBody, ZId.Firebird) > 0 && victimBody && victimBody.HasBuff(RoR2Content.Buffs.OnFire))
 				{
-					ArtifactEffects.SelfHeal(healthComponent, healthComponent.fullHealth * 0.04f);
+					ArtifactEffects.SelfHeal(healthComponent, healthComponent.fullHealth * Tuning.firebird_burn_heal);
 				}
 				ZoneController controller = attackerBody.GetComponent<ZoneController>();
-				if ((bool)controller)
+				if (controller)
 				{
 					Engine.OnKill(controller, attackerBody, victimBody);
 				}
@@ -348,7 +348,7 @@ namespace ZoneArtifacts
 		private static void OnInventoryChanged(CharacterBody body)
 		{
 			ZoneController zoneController = EnsureController(body);
-			if ((bool)zoneController)
+			if (zoneController)
 			{
 				zoneController.Refresh();
 			}
@@ -363,14 +363,14 @@ namespace ZoneArtifacts
 				return null;
 			}
 			ZoneController zoneController = body.GetComponent<ZoneController>();
-			if ((bool)zoneController)
+			if (zoneController)
 			{
 				return zoneController;
 			}
 			for (int i = 0; i < ArtifactEffects.Defs.Length; i++)
 			{
 				ItemDef def = ArtifactEffects.Defs[i];
-				if ((bool)def && body.inventory.GetItemCount(def) > 0)
+				if (def && body.inventory.GetItemCount(def) > 0)
 				{
 					return body.gameObject.AddComponent<ZoneController>();
 				}
