@@ -187,7 +187,7 @@ namespace ZoneArtifacts
             }
         }
 
-        private static void Remember(String member)
+        private static void Remember(string member)
         {
             // Every item hits the same members, so each name is kept once for the summary log.
             if (!TierMembers.Contains(member)) TierMembers.Add(member);
